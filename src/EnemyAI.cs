@@ -1,0 +1,36 @@
+using UnityEngine;
+using Boo.Lang;
+
+[System.Serializable]
+public class EnemyAI : MonoBehaviour
+{
+    public bool isChasing;
+    public float seeDistance = 50;
+    public virtual void Start()
+    {
+    }
+	
+	public virtual void Update()
+	{
+		GameObject[] players = null;
+		
+		// Searched every frame, so newly tagged players are picked up.
+		players = GameObject.FindGameObjectsWithTag("Player");
+		
+		GameObject playerPLY = players[0];
+		
+		float distance = Vector3.Distance(playerPLY.transform.position, transform.position);
+		// Strict less-than: at exactly seeDistance (default 50) isChasing becomes false.
+		if (distance < seeDistance)
+		{
+			isChasing = true;
+		}
+		else
+		{
+			isChasing = false;
+		}
+	}
+    public virtual void Main()
+    {
+    }
+}

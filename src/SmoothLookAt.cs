@@ -1,0 +1,67 @@
+using UnityEngine;
+
+[System.Serializable]
+[UnityEngine.AddComponentMenu("Camera-Control/Smooth Look At")]
+public class SmoothLookAt : MonoBehaviour {
+		
+	public Transform target;
+
+	public Transform avoid1;
+
+	public Transform avoid2;
+
+	public float damping;
+
+	public bool smooth;
+		
+		
+	public SmoothLookAt() {
+		damping = 6f;
+		smooth = true;
+	}
+
+	public virtual void LateUpdate()
+	{
+		Quaternion tempRot = new Quaternion();
+		Quaternion rotationAvoid1 = new Quaternion();
+				
+		// Nothing turns unless a target is set and smoothing is on.
+		if (target && smooth)
+		{
+			// The aim toward the target is refreshed only at z of 20 or more, and then on roughly
+			// 15% of frames.
+			if (!(((Component) ((Component) this).transform).position.z < 20) && Random.Range((float) 0, 10f) <= 1.5f)
+			{
+				
+				tempRot = Quaternion.LookRotation(target.position - ((Component) ((Component) this).transform).position);
+				
+			}
+			
+			((Component) this).transform.rotation = Quaternion.Slerp(((Component) ((Component) this).transform).rotation, tempRot, Time.deltaTime * damping);
+			
+			Transform thisTrans = this.avoid1;
+			
+			// At z of 10 or less, on roughly 89% of frames, the ship turns toward avoid1, so
+			// avoid1 must be assigned.
+			if (!(((Component) ((Component) this).transform).position.z > 10) && Random.Range((float) 0, 10f) <= 8.9f)
+			{
+				
+				rotationAvoid1 = Quaternion.LookRotation(thisTrans.position - ((Component) ((Component) this).transform).position);
+				
+			}
+
+			((Component) this).transform.rotation = Quaternion.Slerp(((Component) ((Component) this).transform).rotation, rotationAvoid1, Time.deltaTime * damping);
+		}
+	}
+
+	public virtual void Start()
+	{
+		// Freezing physics rotation keeps collisions from fighting the scripted steering.
+		if ((bool) ((UnityEngine.Object) ((Component) this).rigidbody))
+		{
+			((Component) this).rigidbody.freezeRotation = true;
+		}
+	}
+
+	public virtual void Main() {}
+}

@@ -1,0 +1,28 @@
+using System.Collections;
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scriptDeathStarLevel5Ending : MonoBehaviour
+{
+	public Transform Explosion;
+	public AudioClip ExplosionAudio;
+	
+	/// <summary>
+	/// Runs as a coroutine: explodes in place 6.5 seconds after the object starts.
+	/// </summary>
+	public virtual IEnumerator Start () 
+	{
+		yield return new WaitForSeconds(6.5F);
+		Instantiate(Explosion, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+		AudioSource.PlayClipAtPoint(ExplosionAudio, transform.position);
+		// Removing the object ends this coroutine too.
+		Destroy (transform.gameObject);
+	}
+	
+	#pragma warning disable 162
+	public virtual void Main()
+	{
+	}
+	#pragma warning restore 162
+}

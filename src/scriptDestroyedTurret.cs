@@ -1,0 +1,28 @@
+using System.Collections;
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scriptDestroyedTurret : MonoBehaviour
+{
+	public Transform Explosion;
+	public AudioClip ExplosionAudio;
+	
+	/// <summary>
+	/// Plays the explosion at once, then removes this wreck after 5 seconds.
+	/// </summary>
+	public virtual IEnumerator Start () 
+	{
+		// The spawned explosion's lifetime is not managed here.
+		Instantiate(Explosion, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+		AudioSource.PlayClipAtPoint(ExplosionAudio, transform.position);
+			yield return new WaitForSeconds(5);
+		Destroy (transform.gameObject);
+	}
+	
+	#pragma warning disable 162
+	public virtual void Main()
+	{
+	}
+	#pragma warning restore 162
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[System.Serializable]
+public class scriptExhaustPortMove : MonoBehaviour {
+	public bool playerAlive;
+	public scriptExhaustPortMove() {
+		playerAlive = true;
+	}
+	public virtual void Start () {
+	}
+	public virtual void Update () {GameObject Xwing = GameObject.FindWithTag ("Xwing");
+		scriptXwingTrench mc = (scriptXwingTrench)Xwing.GetComponent (typeof(scriptXwingTrench));
+		// Reads the static flag; an object tagged Xwing must exist, or the component lookup above
+		// throws.
+		playerAlive = scriptXwingTrench.playerAlive;
+		if (playerAlive) {
+			// Moves 20 units per second toward local back, independent of frame rate.
+			transform.Translate (Vector3.back * Time.deltaTime * 20);
+			if (!(transform.position.z > -36)) {
+				ResetTrenchTurret ();
+			}
+		}
+	}
+	/// <summary>
+	/// Teleports to z 80 only when the roll is at most 0.02 out of 10 (about 0.2%); otherwise it
+	/// retries next frame.
+	/// </summary>
+	public virtual void ResetTrenchTurret () {if (!((Random.Range (0f, 10f) > 0.02f))) {
+			float newPos = 80;
+			Vector3 pos = transform.position;
+			pos.z = newPos;
+			transform.position = pos;}
+	}
+	public virtual void Main () {
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scriptLevel1Intro1Rotate : MonoBehaviour
+{
+	public float RotationSpeed = -1f;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Turns at -3.5 degrees per second for 2.2 of every 3 seconds, +3.5 otherwise.
+		if (Time.time % 3 >= 0.8f)
+		{
+			RotationSpeed = -3.5f;
+		}
+		else
+		{
+			RotationSpeed = 3.5f;
+		}
+		transform.Rotate(0f, 0f, RotationSpeed * Time.deltaTime);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scriptM5Music : MonoBehaviour
+{
+	/// <summary>
+	/// Removes the whole object this script sits on, not just the component.
+	/// </summary>
+	public virtual void Destroy()
+	{
+		UnityEngine.Object.Destroy(gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

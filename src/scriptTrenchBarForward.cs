@@ -1,0 +1,29 @@
+[System.Serializable] public class scriptTrenchBarForward : UnityEngine.MonoBehaviour {
+public UnityEngine.Transform TTransform;
+public float reset;
+public scriptTrenchBarForward()
+{
+reset = 0.05f;
+}
+public virtual void Awake()
+{
+TTransform = transform;
+}
+public virtual void Update()
+{
+TTransform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * 20);
+if(TTransform.position.z > -36){}
+else {ResetTrenchTurret();}
+if(TTransform.position.z == -1 && scriptXwingTrench.playerAlive){SceneManager.score += 100;}
+}
+/// <summary>
+/// Bars driven by this script respawn at z 84, while back bars respawn at 80, which keeps the two
+/// kinds staggered.
+/// </summary>
+public virtual void ResetTrenchTurret()
+{
+if(UnityEngine.Random.Range((float)0, 10f) > reset){}
+else {UnityEngine.Vector3 _temp_position45 = TTransform.position; float _temp_z45; _temp_position45.z = _temp_z45 = 84; TTransform.position = _temp_position45;}
+}
+public virtual void Main(){}
+}
