@@ -371,7 +371,7 @@ public class scriptXwingOpen : MonoBehaviour {
 	/// next Update starts the countdown. The explosion, wreck and mute happen only when deathexp is
 	/// set.
 	/// </summary>
-	void ResetXwing (){
+	public void ResetXwing (){
 		// Player death spawn explosion and sound
 		if(deathexp) {
 			Instantiate(deathexp, XwingTransform.position, XwingTransform.rotation);
