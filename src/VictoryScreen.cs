@@ -15,8 +15,8 @@ public class VictoryScreen : MonoBehaviour {
 		// screen centre.
 		GUI.BeginGroup( new Rect( (float) (Screen.width / 2 - 100), (float) (Screen.height / 2 - 100), (float)600, (float)300));
 		GUI.Box( new Rect( (float)0, (float)0, (float)300, (float)200), "VICTORY!");
-		// PlayerPrefs.GetInt returns 0 when SCORE was never saved.
-		GUI.Label( new Rect( (float) 10, (float) 30, (float) 200, (float) 50), "Score:" + PlayerPrefs.GetInt("SCORE"));
+		// The run's score, which SceneManager saves as HIGHSCORE.
+		GUI.Label( new Rect( (float) 10, (float) 30, (float) 200, (float) 50), "Score:" + PlayerPrefs.GetFloat("HIGHSCORE"));
 		if (GUI.Button( new Rect( (float) 60, (float) 60, (float) 160, (float) 40), "Main Menu"))
 		{
 			Application.LoadLevel("ScreenMainMenu");
