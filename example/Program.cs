@@ -54,12 +54,14 @@ public static class Program
 	}
 
 	/// <summary>A finger on the named pad, at x and y (each -1..1) from its centre.</summary>
-	static void Touch(int finger, string pad, float x, float y)
+	public static void Touch(int finger, string pad, float x, float y)
 	{
 		GameObject go = GameObject.Find(pad);
 		if (!go) { Console.WriteLine("? no " + pad + " in this scene"); return; }
 		Rect z = go.GetComponent<Joystick>().touchZone;
-		Host.SetTouch(finger, new Vector2(z.x + z.width * (x + 1) / 2, z.y + z.height * (y + 1) / 2));
+		// The zone's far edges lie outside it, so a full push lands just inside.
+		Host.SetTouch(finger, new Vector2(z.x + Mathf.Min(z.width * (x + 1) / 2, z.width - 0.01f),
+			z.y + Mathf.Min(z.height * (y + 1) / 2, z.height - 0.01f)));
 	}
 
 	static void ShowScreen()

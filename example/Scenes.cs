@@ -513,7 +513,7 @@ public static class Scenes
 		for (int i = 0; i < 5; i++)
 		{
 			bool back = i == 2 || i == 3;
-			bars[i] = Obj("TrenchBar" + (i + 1), 0, 3, barZ[i], "TrenchBar", null, back ? 0 : 180).Body(0, new Vector3(10, 1, 1));
+			bars[i] = Obj("TrenchBar" + (i + 1), 0, 3.5f, barZ[i], "TrenchBar", null, back ? 0 : 180).Body(0, new Vector3(10, 1, 1));
 			if (back) bars[i].With<scriptTrenchBarBack>(); else bars[i].With<scriptTrenchBarForward>();
 		}
 		GameObject turret = Obj("TrenchTurret", 4, 0, 60).Body(1);

@@ -1,0 +1,180 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 14 and 18: the trench ships and the trench run.</summary>
+public class TrenchTests : Play
+{
+	static GameObject Ship => Find("Xwing");
+	static Transform TieLaser => Get<scriptTrenchTie>("TrenchTie1").TieFighterLasers;
+
+	/// <summary>A trench level with the fighters and the heavy turret holding fire.</summary>
+	static void Quiet(string level)
+	{
+		NewGame(level);
+		Step();
+		Get<scriptTrenchTie>("TrenchTie1").TFshoot = Get<scriptTrenchTie>("TrenchTie2").TFshoot = 0;
+		Get<scriptDSTurboLaser>("TurboLaser").enabled = false;
+	}
+
+	[Fact]
+	public void FighterLasersDrainTheShieldUntilTheShipIsResetThenTheTrenchPausesUntilItComesBack()
+	{
+		Quiet("Level4");
+		for (int i = 0; i < 19; i++) HitWith(TieLaser, Ship);
+		Assert.Equal((10, 5), (SceneManager.shield, SceneManager.lives));
+		HitWith(TieLaser, Ship);
+		Assert.Equal((200, 4), (SceneManager.shield, SceneManager.lives));
+		Assert.False(scriptXwingTrench.playerAlive);
+		Assert.False(Get<Renderer>("Xwing").enabled);
+		float port = Find("ExhaustPort").transform.position.z;
+		Transform passing = Object.Instantiate(TieLaser, Ship.transform.position, Quaternion.identity);
+		Run(1);
+		Assert.Equal(port, Find("ExhaustPort").transform.position.z);
+		Assert.True(passing && SceneManager.shield == 200);
+		Run(4);
+		Assert.True(scriptXwingTrench.playerAlive && Get<Renderer>("Xwing").enabled);
+		Step();
+		Assert.True(Find("ExhaustPort").transform.position.z < port);
+	}
+
+	[Fact]
+	public void ExhaustPortArmsTheTorpedoesAndTheFirePadWinsTheGame()
+	{
+		Quiet("Level5");
+		Run(10.1f);
+		Assert.True(Get<scriptXwingTrench2>("Xwing").ProtonTorp);
+		SceneManager.score = 2500;
+		SceneManager.ties = 2;
+		Touch("FireTouchPad", 0, 0);
+		Step();
+		Assert.Equal(("Level5Ending", 2500, 2), (Scene, SceneManager.totalScore, SceneManager.totalTies));
+	}
+
+	[Fact]
+	public void TrenchShipMovesInsideItsBoxAndFiresItsCannons()
+	{
+		Quiet("Level4");
+		Touch("MoveTouchPad", 1, 1);
+		Run(1);
+		Assert.Equal(new Vector3(5, 4, 0), Ship.transform.position);
+		Touch("FireTouchPad", 0, 0);
+		Step();
+		Assert.Equal(4, Tagged("RedLasers"));
+	}
+
+	[Fact]
+	public void LevelFiveHitsGoThroughTheLevelFiveMethods()
+	{
+		Quiet("Level5");
+		HitWith(Get<scriptDSTurboLaser>("TurboLaser").TurboLasers, Ship);
+		Assert.Equal(180, SceneManager.shield);
+		Ship.transform.position = Find("TrenchBar1").transform.position;
+		Step();
+		Assert.Equal(150, SceneManager.shield);
+		SceneManager.shield = 10;
+		HitWith(TieLaser, Ship);
+		Assert.Equal((4, false), (SceneManager.lives, scriptXwingTrench.playerAlive));
+	}
+
+	[Fact]
+	public void WithNoLivesTheTrenchCountdownEndsTheGame()
+	{
+		Quiet("Level4");
+		SceneManager.lives = 0;
+		Get<scriptXwingTrench>("Xwing").ResetXwing();
+		Run(6);
+		Assert.Equal("ScreenGameOver", Scene);
+	}
+
+	[Fact]
+	public void TrenchSegmentsLoop()
+	{
+		Quiet("Level4");
+		Run(2);
+		Assert.InRange(Find("Trench1").transform.position.z, 85, 95);
+		Assert.InRange(Find("Trench3").transform.position.z, 49, 51);
+	}
+
+	[Fact]
+	public void BarsStartStoppedAndRespawnOnceStarted()
+	{
+		Quiet("Level4");
+		Run(4);
+		Assert.True(Find("TrenchBar1").transform.position.z < -36);
+		Get<scriptTrenchBarControl>("TrenchBarControl").StartTrenchBars();
+		Assert.Equal((84f, 80f), (Respawn("TrenchBar1"), Respawn("TrenchBar3")));
+		Get<scriptTrenchBarControl>("TrenchBarControl").StopTurrets();
+		Assert.Equal(0, Get<scriptDSTurretTrench>("TrenchTurret").reset);
+	}
+
+	/// <summary>Where the bar jumps to when it respawns, within 30 s.</summary>
+	static float Respawn(string bar)
+	{
+		for (int i = 0; i < 1800; i++)
+		{
+			float z = Find(bar).transform.position.z;
+			Step();
+			if (Find(bar).transform.position.z > z + 50) return Find(bar).transform.position.z;
+		}
+		return float.NaN;
+	}
+
+	[Fact]
+	public void TrenchTurretScrollsAndScoresWhenShotOrRammed()
+	{
+		Quiet("Level4");
+		GameObject turret = Find("TrenchTurret");
+		Transform red = Get<scriptXwingTrench>("Xwing").xwinglasers;
+		HitWith(red, turret);
+		HitWith(red, turret);
+		Assert.Equal((100, 1), (SceneManager.score, SceneManager.turrets));
+		Assert.InRange(turret.transform.position.z, -37, -36);
+		turret.transform.position = Ship.transform.position;
+		Step();
+		Assert.Equal((200, 2), (SceneManager.score, SceneManager.turrets));
+		Assert.NotNull(Find("TrenchExplosion(Clone)"));
+		float z = Find("TrenchExplosion(Clone)").transform.position.z;
+		Run(1);
+		Assert.Equal(z + 20, Find("TrenchExplosion(Clone)").transform.position.z, 0);
+	}
+
+	[Fact]
+	public void TrenchFighterFollowsTheShipAndDiesAfterSixHits()
+	{
+		Quiet("Level4");
+		Run(0.5f);
+		GameObject tie = Find("TrenchTie1");
+		Assert.Equal(-10, tie.transform.position.z - Ship.transform.position.z, 0);
+		Transform red = Get<scriptXwingTrench>("Xwing").xwinglasers;
+		for (int i = 0; i < 6; i++) HitWith(red, tie);
+		Step();
+		Assert.Equal((800, 1), (SceneManager.score, SceneManager.ties));
+		Assert.False(tie);
+		GameObject other = Find("TrenchTie2");
+		other.GetComponent<scriptTrenchTieAI>().enabled = false;
+		other.transform.position = Ship.transform.position;
+		Step();
+		Assert.Equal(170, SceneManager.shield);
+	}
+
+	[Fact]
+	public void FalconCallsInThenTheExhaustPortSwapsTheMusic()
+	{
+		Quiet("Level5");
+		Run(1.05f);
+		Assert.Contains("MFalconBy", UnityEngine.Hosting.Host.Sounds);
+		Run(1);
+		Assert.Contains("LetsBlowThis", UnityEngine.Hosting.Host.Sounds);
+		Run(7);
+		Assert.Null(Find("MFalcon"));
+		Assert.NotNull(Find("ExhaustPort(Clone)"));
+		Run(1);
+		Assert.Contains("ObiWan", UnityEngine.Hosting.Host.Sounds);
+		Assert.NotNull(Find("PortDist(Clone)"));
+		Assert.NotNull(Find("Music"));
+		Run(1);
+		Assert.Null(Find("Music"));
+		Assert.NotNull(Find("ProtonTorpAlert(Clone)"));
+		Assert.NotNull(Find("ObiWanMusic(Clone)"));
+	}
+}
