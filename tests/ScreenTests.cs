@@ -99,15 +99,19 @@ public class ScreenTests : Play
 		Assert.Equal(next, Scene);
 	}
 
-	[Fact]
-	public void AlertFlashesTheObjectiveAndGoesAtSixSeconds()
+	[Theory]
+	[InlineData("Level1", "Destroy The Deflection Towers!")]
+	[InlineData("Level2", "Destroy The Tie Fighters!")]
+	public void AlertFlashesTheObjectiveAndGoesAtSixSeconds(string level, string objective)
 	{
-		NewGame("Level1");
+		NewGame(level);
 		PastSweep();
-		var shown = Enumerable.Range(0, 60).Select(_ => { Step(); return Texts.Contains("Destroy The Deflection Towers!"); }).ToList();
+		var shown = Enumerable.Range(0, 60).Select(_ => { Step(); return Texts.Contains(objective); }).ToList();
 		Assert.Contains(true, shown);
 		Assert.Contains(false, shown);
-		Run(5.5f);
+		Run(4.7f);
+		Assert.NotNull(Find("MissionAlert"));
+		Run(0.4f);
 		Assert.Null(Find("MissionAlert"));
 	}
 
@@ -122,7 +126,9 @@ public class ScreenTests : Play
 		for (int i = 0; i < 16; i++) if (level == "Level1") manager.DTowerKilled(); else manager.TFKilled();
 		Run(0.3f);
 		Assert.Contains("Good Work!", Texts);
-		Run(5.8f);
+		Run(5.5f);
+		Assert.Equal(level, Scene);
+		Run(0.4f);
 		Assert.Equal(score, Scene);
 	}
 
@@ -146,11 +152,11 @@ public class ScreenTests : Play
 		float[] table = { 900, 700, 500, 300, 100 };
 		for (int i = 0; i < 5; i++) PlayerPrefs.SetFloat("Score" + (i + 1), table[i]);
 		PlayerPrefs.SetFloat("HIGHSCORE", highScore);
-		SceneManager.totalScore = 4200; SceneManager.totalTime = 61;
+		SceneManager.totalScore = 4200; SceneManager.totalTime = 185;
 		Load("Level5Score");
 		Step();
 		Assert.Contains("Total Score:4200", Texts);
-		Assert.Contains("Total Time:01:01", Texts);
+		Assert.Contains("Total Time:03:05", Texts);
 		Click("Continue");
 		Assert.Equal(next, Scene);
 	}
@@ -214,11 +220,13 @@ public class ScreenTests : Play
 	}
 
 	[Fact]
-	public void VictoryScreenLeadsToTheMainMenu()
+	public void VictoryScreenShowsTheScoreAndLeadsToTheMainMenu()
 	{
+		PlayerPrefs.SetFloat("HIGHSCORE", 4200);
 		Load("Level5Ending");
 		Step();
 		Assert.Contains("VICTORY!", Texts);
+		Assert.Contains("Score:4200", Texts);
 		Click("Main Menu");
 		Assert.Equal("ScreenMainMenu", Scene);
 	}

@@ -22,6 +22,7 @@ public class ShipTests : Play
 	[Theory]
 	[InlineData(200, 1)]
 	[InlineData(199, 2)]
+	[InlineData(179, 3)]
 	[InlineData(100, 6)]
 	[InlineData(20, 10)]
 	[InlineData(19, 11)]
@@ -222,7 +223,7 @@ public class ShipTests : Play
 		Assert.InRange(Find("XwingKeyboard").transform.eulerAngles.y, 10, 60);
 		Host.PressKey(KeyCode.Space);
 		Step();
-		Assert.Equal(4, Tagged("RedLasers"));
+		Assert.Equal(4, GameObject.FindGameObjectsWithTag("RedLasers").Select(l => l.transform.position).Distinct().Count());
 		Host.PressKey(KeyCode.Alpha1);
 		Step();
 		Assert.Same(Find("XwingKeyboard").transform, Find("ShieldMesh(Clone)").transform.parent);
@@ -242,7 +243,7 @@ public class ShipTests : Play
 		Touch("MoveTouchPad", 1, 1);
 		Run(2);
 		Assert.Equal(new Vector3(5, 4, 10), Find("PracticeXwing").transform.position);
-		Assert.NotEqual(new Vector3(0, 20, 10), Find("PracticeXwingOld").transform.position);
+		Assert.InRange(Find("PracticeXwingOld").transform.eulerAngles.y, 20, 340);
 		Touch("FireTouchPad", 0, 0);
 		Step();
 		Assert.Equal(8, Tagged("RedLasers"));

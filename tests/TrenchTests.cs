@@ -62,10 +62,12 @@ public class TrenchTests : Play
 		Assert.Equal(4, Tagged("RedLasers"));
 	}
 
-	[Fact]
-	public void LevelFiveHitsGoThroughTheLevelFiveMethods()
+	[Theory]
+	[InlineData("Level4")]
+	[InlineData("Level5")]
+	public void HeavyLasersBarsAndFighterLasersCostTheShieldThenALife(string level)
 	{
-		Quiet("Level5");
+		Quiet(level);
 		HitWith(Get<scriptDSTurboLaser>("TurboLaser").TurboLasers, Ship);
 		Assert.Equal(180, SceneManager.shield);
 		Ship.transform.position = Find("TrenchBar1").transform.position;
@@ -77,11 +79,16 @@ public class TrenchTests : Play
 	}
 
 	[Fact]
-	public void WithNoLivesTheTrenchCountdownEndsTheGame()
+	public void LastTrenchLifeSavesTheScoreAndTheCountdownEndsTheGame()
 	{
+		for (int i = 1; i <= 5; i++) PlayerPrefs.SetFloat("Score" + i, 1000);
 		Quiet("Level4");
-		SceneManager.lives = 0;
-		Get<scriptXwingTrench>("Xwing").ResetXwing();
+		SceneManager.lives = 1;
+		SceneManager.shield = 10;
+		SceneManager.score = 300;
+		HitWith(TieLaser, Ship);
+		Assert.Equal((true, 300), (SceneManager.gameOver, SceneManager.totalScore));
+		Assert.Equal(300, PlayerPrefs.GetFloat("HIGHSCORE"));
 		Run(6);
 		Assert.Equal("ScreenGameOver", Scene);
 	}
@@ -91,7 +98,8 @@ public class TrenchTests : Play
 	{
 		Quiet("Level4");
 		Run(2);
-		Assert.InRange(Find("Trench1").transform.position.z, 85, 95);
+		// Back 20 a second to -36 at 1.8 s, then on from 95.
+		Assert.InRange(Find("Trench1").transform.position.z, 90, 92);
 		Assert.InRange(Find("Trench3").transform.position.z, 49, 51);
 	}
 
@@ -99,8 +107,8 @@ public class TrenchTests : Play
 	public void BarsStartStoppedAndRespawnOnceStarted()
 	{
 		Quiet("Level4");
-		Run(4);
-		Assert.True(Find("TrenchBar1").transform.position.z < -36);
+		Run(10);
+		Assert.All(new[] { 1, 2, 3, 4, 5 }, i => Assert.True(Find("TrenchBar" + i).transform.position.z < -36));
 		Get<scriptTrenchBarControl>("TrenchBarControl").StartTrenchBars();
 		Assert.Equal((84f, 80f), (Respawn("TrenchBar1"), Respawn("TrenchBar3")));
 		Get<scriptTrenchBarControl>("TrenchBarControl").StopTurrets();
@@ -135,7 +143,7 @@ public class TrenchTests : Play
 		Assert.NotNull(Find("TrenchExplosion(Clone)"));
 		float z = Find("TrenchExplosion(Clone)").transform.position.z;
 		Run(1);
-		Assert.Equal(z + 20, Find("TrenchExplosion(Clone)").transform.position.z, 0);
+		Assert.Equal(z + 20, Find("TrenchExplosion(Clone)").transform.position.z, 1);
 	}
 
 	[Fact]
@@ -144,7 +152,7 @@ public class TrenchTests : Play
 		Quiet("Level4");
 		Run(0.5f);
 		GameObject tie = Find("TrenchTie1");
-		Assert.Equal(-10, tie.transform.position.z - Ship.transform.position.z, 0);
+		Assert.Equal(-10, tie.transform.position.z - Ship.transform.position.z, 1);
 		Transform red = Get<scriptXwingTrench>("Xwing").xwinglasers;
 		for (int i = 0; i < 6; i++) HitWith(red, tie);
 		Step();

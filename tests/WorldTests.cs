@@ -51,7 +51,9 @@ public class WorldTests : Play
 		Assert.Equal(new[] { "GotOne", "Hit" }, Host.Sounds);
 		Run(1);
 		Assert.Null(Find("CameraA"));
-		Run(8);
+		Run(7.8f);
+		Assert.Equal("Level3Intro", Scene);
+		Run(0.2f);
 		Assert.Equal("Level3", Scene);
 	}
 
@@ -106,7 +108,7 @@ public class WorldTests : Play
 		Assert.Equal(0.5f, Find("XwingFlat").transform.position.y, 1);
 		Assert.Equal(-4, Find("Escort1").transform.position.z, 1);
 		Assert.Equal(0, Find("Escort2").transform.position.z, 1);
-		Assert.Equal(199, Find("DeathStar").transform.position.z, 0);
+		Assert.Equal(199, Find("DeathStar").transform.position.z, 1);
 		// +3.5 degrees a second for the first 0.8 s, then -3.5.
 		Assert.InRange(Find("WingmanRight").transform.eulerAngles.z, 1.9, 2.1);
 		Assert.InRange(Find("WingmanLeft").transform.eulerAngles.z, 357.9, 358.1);
@@ -125,7 +127,7 @@ public class WorldTests : Play
 		var ai = tie.GetComponent<scriptTiefighter>();
 		float z = tie.transform.position.z;
 		Run(1);
-		Assert.Equal(z + 17, tie.transform.position.z, 0);
+		Assert.Equal(z + 17, tie.transform.position.z, 1);
 		ai.TFshoot = 100;
 		int before = Tagged("GreenLaser");
 		tie.transform.position = ship.transform.position + new Vector3(0, 0, -60);
@@ -134,7 +136,7 @@ public class WorldTests : Play
 		tie.transform.position = ship.transform.position + new Vector3(0, 0, -30);
 		Step();
 		Assert.Equal(before + 1, Tagged("GreenLaser"));
-		tie.transform.rotation = Quaternion.Euler(0, 180, 0);
+		tie.transform.rotation = Quaternion.Euler(0, 20, 0);
 		Step();
 		Assert.Equal(before + 1, Tagged("GreenLaser"));
 	}
@@ -187,6 +189,10 @@ public class WorldTests : Play
 		before = Tagged("GreenLaser");
 		Step();
 		Assert.Equal(before, Tagged("GreenLaser"));
+		// Level3 is build index 9, where the player's death reaches the Y-wing attackers.
+		Get<scriptXwingOpen>("Xwing").ResetXwing();
+		Step();
+		Assert.False(ai.playerAlive);
 	}
 
 	[Fact]
@@ -278,9 +284,10 @@ public class WorldTests : Play
 		Transform stopped = Object.Instantiate(RedLaser, tower.transform.position, Quaternion.identity);
 		Transform stoppedTurbo = Object.Instantiate(Get<scriptDSTurboLaser>("TurboLaser").TurboLasers, tower.transform.position, Quaternion.identity);
 		Transform stoppedGreen = Object.Instantiate(Get<scriptTiefighter>("TieFighter4").TieFighterLasers, Find("Xwing").transform.position, Quaternion.identity);
+		Transform stoppedByTie = Object.Instantiate(RedLaser, Find("TieFighter4").transform.position, Quaternion.identity);
 		Step();
 		Step();
-		Assert.False(stopped || stoppedTurbo || stoppedGreen);
+		Assert.False(stopped || stoppedTurbo || stoppedGreen || stoppedByTie);
 	}
 
 	[Fact]
@@ -291,7 +298,7 @@ public class WorldTests : Play
 		GameObject ywing = Find("Ywing1");
 		float z = ywing.transform.position.z;
 		Run(1);
-		Assert.Equal(z + 16.75f, ywing.transform.position.z, 0);
+		Assert.Equal(z + 16.75f, ywing.transform.position.z, 1);
 		Transform green = Get<scriptTiefighterYwing>("TieFighter1").TieFighterLasers;
 		for (int i = 0; i < 29; i++) HitWith(green, ywing);
 		Assert.True(ywing.GetComponent<scriptLevel3Ywing>().YwingAlive);
