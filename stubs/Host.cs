@@ -38,7 +38,6 @@ namespace UnityEngine.Hosting
 		internal static double Now => now;
 
 		public static void RegisterScene(string name, Action build) => scenes.Add((name, build));
-		public static IEnumerable<string> SceneNames => scenes.Select(s => s.name);
 
 		/// <summary>An object kept out of the scene, to be copied by Instantiate.</summary>
 		public static GameObject Prefab(string name, GameObject parent = null)
@@ -93,7 +92,7 @@ namespace UnityEngine.Hosting
 			Output?.Invoke("load " + name);
 		}
 
-		/// <summary>Runs frames for the given scaled-by-nothing seconds of host time.</summary>
+		/// <summary>Runs frames for the given seconds of unscaled host time.</summary>
 		public static void Run(float seconds)
 		{
 			for (int i = (int)Math.Round(seconds / frameTime); i > 0 && !QuitRequested; i--) Step();
