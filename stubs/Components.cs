@@ -164,17 +164,20 @@ namespace UnityEngine
 		internal bool Overlaps(Vector3 center, float r, Vector3 box)
 		{
 			Vector3 p = transform.position;
-			if (size.sqrMagnitude == 0 && box.sqrMagnitude == 0) return Vector3.Distance(p, center) < radius + r;
-			if (size.sqrMagnitude > 0 && box.sqrMagnitude > 0)
+			bool mineIsBox = size.sqrMagnitude > 0, otherIsBox = box.sqrMagnitude > 0;
+			if (!mineIsBox && !otherIsBox) return Vector3.Distance(p, center) < radius + r;
+			if (mineIsBox && otherIsBox)
 				return Math.Abs(p.x - center.x) < (size.x + box.x) / 2 && Math.Abs(p.y - center.y) < (size.y + box.y) / 2
 					&& Math.Abs(p.z - center.z) < (size.z + box.z) / 2;
-			// One box, one sphere: nearest point of the box to the sphere's centre.
-			Vector3 bc = size.sqrMagnitude > 0 ? p : center, bs = size.sqrMagnitude > 0 ? size : box;
-			Vector3 sc = size.sqrMagnitude > 0 ? center : p;
-			float sr = size.sqrMagnitude > 0 ? r : radius;
-			var near = new Vector3(Mathf.Clamp(sc.x, bc.x - bs.x / 2, bc.x + bs.x / 2),
-				Mathf.Clamp(sc.y, bc.y - bs.y / 2, bc.y + bs.y / 2), Mathf.Clamp(sc.z, bc.z - bs.z / 2, bc.z + bs.z / 2));
-			return Vector3.Distance(near, sc) < sr;
+			return mineIsBox ? SphereTouchesBox(center, r, p, size) : SphereTouchesBox(p, radius, center, box);
+		}
+
+		/// <summary>Whether the box's nearest point to the sphere's centre lies inside the sphere.</summary>
+		static bool SphereTouchesBox(Vector3 sphere, float r, Vector3 box, Vector3 boxSize)
+		{
+			var near = new Vector3(Mathf.Clamp(sphere.x, box.x - boxSize.x / 2, box.x + boxSize.x / 2),
+				Mathf.Clamp(sphere.y, box.y - boxSize.y / 2, box.y + boxSize.y / 2), Mathf.Clamp(sphere.z, box.z - boxSize.z / 2, box.z + boxSize.z / 2));
+			return Vector3.Distance(near, sphere) < r;
 		}
 
 		internal bool Overlaps(Collider other) => Overlaps(other.transform.position, other.radius, other.size);
