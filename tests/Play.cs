@@ -23,7 +23,11 @@ public abstract class Play : IDisposable
 		scriptEnterName.entName = "";
 	}
 
-	public void Dispose() => File.Delete(prefs);
+	public void Dispose()
+	{
+		File.Delete(prefs);
+		Assert.Empty(Host.Errors);
+	}
 
 	/// <summary>A new run, as the menu's Play button starts it, then the given scene.</summary>
 	protected static void NewGame(string scene)
