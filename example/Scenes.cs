@@ -85,9 +85,10 @@ public static class Scenes
 		return c;
 	}
 
-	static GameObject Audio(this GameObject go, string clip)
+	/// <summary>A sound source; the engine plays it when its object awakes unless playOnAwake is off.</summary>
+	static GameObject Audio(this GameObject go, string clip, bool playOnAwake = true)
 	{
-		go.With<AudioSource>(a => a.clip = Clip(clip));
+		go.With<AudioSource>(a => { a.clip = Clip(clip); a.playOnAwake = playOnAwake; });
 		return go;
 	}
 
@@ -100,7 +101,13 @@ public static class Scenes
 		return e.transform;
 	}
 
-	static Transform Spark() => Explosion("DamageFX");
+	/// <summary>The small damage effect: no blast, gone after six seconds.</summary>
+	static Transform Spark()
+	{
+		GameObject s = Pre("DamageFX");
+		s.With<scriptDestroy6>();
+		return s.transform;
+	}
 
 	static Transform Laser(string name, string tag)
 	{
@@ -184,7 +191,7 @@ public static class Scenes
 		Obj("Instructions").With<scriptInstructions>(s => s.font = Franklin);
 		// Practice ships for the control stick and fire button the instructions describe.
 		Joystick move = MovePad(), fire = FirePad();
-		GameObject ship = Obj("PracticeXwing", 0, 1, 10).Body(1.5f).Audio("XwingLaser");
+		GameObject ship = Obj("PracticeXwing", 0, 1, 10).Body(1.5f).Audio("XwingLaser", false);
 		Transform[] s1 = Sockets(ship);
 		ship.With<scriptXwing>(x =>
 		{
@@ -194,7 +201,7 @@ public static class Scenes
 			x.ShieldMesh = ShieldMesh(); x.explosion = Spark(); x.deathexp = Explosion("XwingExplosion");
 			x.explosionSound = Clip("Damage"); x.deathExpSound = Clip("XwingExplosion");
 		});
-		GameObject old = Obj("PracticeXwingOld", 0, 20, 10).Body(1.5f).Audio("XwingLaser");
+		GameObject old = Obj("PracticeXwingOld", 0, 20, 10).Body(1.5f).Audio("XwingLaser", false);
 		Transform[] s2 = Sockets(old);
 		old.With<scriptXwingLevel2_backup>(x =>
 		{
@@ -256,7 +263,7 @@ public static class Scenes
 		Obj("Escort2", 6, 2, -8).Body(1.5f).With<ForwardMover2>();
 		// The station: turning and receding, its model picked by camera distance, and the mesh
 		// combiner's data and markers on its parts.
-		GameObject star = Obj("DeathStar", 0, 0, 200);
+		GameObject star = Obj("DeathStar", 0, 0, 200, null, null, 180);
 		star.With<RotateAndRecede>();
 		var models = new GameObject[3];
 		for (int i = 0; i < 3; i++) models[i] = Obj("DeathStarLOD" + i, 0, 0, 0, null, star).Body(100);
@@ -340,7 +347,7 @@ public static class Scenes
 		});
 		Joystick move = MovePad(), fire = FirePad();
 		Hud();
-		GameObject ship = Obj("Xwing", -50, 10, 30, "Xwing").Body(2).Audio("XwingEngine");
+		GameObject ship = Obj("Xwing", -50, 10, 30, "Xwing").Body(2).Audio("XwingEngine", false);
 		ship.With<scriptXwingSounds>();
 		GameObject mainCam = Camera("Main Camera", ship, -10);
 		GameObject sweep = Obj("SweepCamera", 0, 20, 0);
@@ -352,9 +359,11 @@ public static class Scenes
 		var ywings = new GameObject[4];
 		for (int i = 0; i < 6; i++)
 		{
-			// Head-on, ahead of the ship, and a second wave behind the field.
-			float z = i < 3 ? 250 + 40 * i : -300 - 40 * i;
-			ties[i] = Obj("TieFighter" + (i + 1), -50 + 30 * (i % 3), 10, z, "TieFighter", null, i < 3 ? 180 : 0).Body(2);
+			// Two waves behind the field, heading +z as ResetEnemy sends them back in; on the Y-wing
+			// level the first two fly 40 behind their Y-wings.
+			bool attacker = level == 3 && i < 2;
+			float z = attacker ? 20 : i < 3 ? -100 - 40 * i : -300 - 40 * i;
+			ties[i] = Obj("TieFighter" + (i + 1), attacker ? -80 + 40 * i : -50 + 30 * (i % 3), attacker ? 15 : 10, z, "TieFighter").Body(2);
 		}
 		if (level == 3)
 			for (int i = 0; i < 4; i++)
@@ -517,7 +526,8 @@ public static class Scenes
 			if (back) bars[i].With<scriptTrenchBarBack>(); else bars[i].With<scriptTrenchBarForward>();
 		}
 		GameObject turret = Obj("TrenchTurret", 4, 0, 60).Body(1);
-		Transform socket = Obj("TrenchTurretSocket", 0, 1, 0, null, turret).transform;
+		// Turned to face down the trench, so the wreck spawned on it drifts with the corridor.
+		Transform socket = Obj("TrenchTurretSocket", 0, 1, 0, null, turret, 180).transform;
 		GameObject wreck = Pre("TrenchExplosion");
 		wreck.With<scriptTrenchExplosion>();
 		wreck.With<scriptDestroy6>();
@@ -528,9 +538,13 @@ public static class Scenes
 			c.TurretObject = turret; c.TrenchObject1 = bars[0]; c.TrenchObject2 = bars[1]; c.TrenchObject3 = bars[2];
 			c.TrenchObject4 = bars[3]; c.TrenchObject5 = bars[4];
 		});
+		// A chaser 10 behind the ship and 1 above it, in line for its shots, and a fighter far
+		// ahead that faces the ship and rushes past it; as wide as the open-space fighters, so the
+		// wing cannons reach one in line with the ship.
 		for (int i = 0; i < 2; i++)
 		{
-			GameObject tie = Obj("TrenchTie" + (i + 1), 0, 5, -10, "TieFighter").Body(1);
+			GameObject tie = i == 0 ? Obj("TrenchTie1", 0, 2, -10, "TieFighter") : Obj("TrenchTie2", 0, 1, 120, "TieFighter", null, 180);
+			tie.Body(2);
 			Transform tieSocket = Obj("TieLaserSocket", 0, 0, 2, null, tie).transform;
 			GameObject exploded = Pre("ExplodedTie");
 			exploded.With<scriptEXPTie>(e => { e.Explosion = Explosion("TieExplosion"); e.ExplosionAudio = Clip("TieExplosion"); });
@@ -540,7 +554,7 @@ public static class Scenes
 				t.ExplodedTieF = exploded.transform; t.TieFighterLaserSocket = tieSocket; t.tieFighterLasers = Clip("TieLaser");
 				t.managerObject = manager; t.target = ship.transform;
 			});
-			tie.With<scriptTrenchTieAI>(a => { a.target = ship.transform; a.distance = 10 + 5 * i; });
+			if (i == 0) tie.With<scriptTrenchTieAI>(a => { a.target = ship.transform; a.height = 1; });
 		}
 		TurboLaser(0, 2, 150, 0, ship, manager);
 

@@ -34,11 +34,12 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		public bool enabled = true;
+		internal bool awoken;
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken, started;
+		internal bool started;
 		internal readonly List<Host.Routine> routines = new List<Host.Routine>();
 		internal readonly List<Host.Invocation> invokes = new List<Host.Invocation>();
 
@@ -137,6 +138,8 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool mute;
+		/// <summary>Played when its object awakes, as the engine does by default.</summary>
+		public bool playOnAwake = true;
 
 		public void Play()
 		{

@@ -87,9 +87,9 @@ namespace UnityEngine.Hosting
 			building = true;
 			try { scenes[index].build(); }
 			finally { building = false; }
-			foreach (GameObject go in objects.ToArray()) Awaken(go);
 			Loads.Add(name);
 			Output?.Invoke("load " + name);
+			foreach (GameObject go in objects.ToArray()) Awaken(go);
 		}
 
 		/// <summary>Runs frames for the given seconds of unscaled host time.</summary>
@@ -226,13 +226,18 @@ namespace UnityEngine.Hosting
 
 		internal static void Register(GameObject go) => objects.Add(go);
 
-		/// <summary>Runs Awake on the not yet awake behaviours of an active object and its children;
-		/// while a scene is being built, it waits until the build is done.</summary>
+		/// <summary>Runs Awake on the not yet awake behaviours of an active object and its children,
+		/// and plays its sound sources that play on awake; while a scene is being built, it waits
+		/// until the build is done.</summary>
 		internal static void Awaken(GameObject go)
 		{
 			if (building || !go.inScene || !go.activeInHierarchy) return;
-			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToArray())
-				if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
+			foreach (Behaviour b in go.components.OfType<Behaviour>().Where(b => !b.awoken).ToArray())
+			{
+				b.awoken = true;
+				if (b is MonoBehaviour m) Call(m, "Awake");
+				else if (b is AudioSource a && a.playOnAwake) a.Play();
+			}
 			foreach (Transform child in go.transform.children.ToArray()) Awaken(child.gameObject);
 		}
 

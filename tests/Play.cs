@@ -40,6 +40,12 @@ public abstract class Play : IDisposable
 	protected static void Load(string scene) => Host.LoadScene(scene);
 	protected static void Run(float seconds) => Host.Run(seconds);
 	protected static void Step() => Host.Step();
+
+	/// <summary>Runs frames until the condition holds, for at most the given seconds.</summary>
+	protected static void RunUntil(Func<bool> done, float seconds)
+	{
+		for (int i = (int)(seconds / Host.frameTime); i > 0 && !done(); i--) Host.Step();
+	}
 	protected static string Scene => Application.loadedLevelName;
 
 	protected static void Click(string caption)

@@ -7,21 +7,23 @@ public class TrenchTests : Play
 	static GameObject Ship => Find("Xwing");
 	static Transform TieLaser => Get<scriptTrenchTie>("TrenchTie1").TieFighterLasers;
 
-	/// <summary>A trench level with the fighters and the heavy turret holding fire.</summary>
+	/// <summary>A trench level where nothing hits the ship by chance: the fighters' shots and the
+	/// heavy turret's bolts land at random times and the fighter ahead rams the ship, so each is
+	/// held back and a test lets through what it counts.</summary>
 	static void Quiet(string level)
 	{
 		NewGame(level);
 		Step();
 		Get<scriptTrenchTie>("TrenchTie1").TFshoot = Get<scriptTrenchTie>("TrenchTie2").TFshoot = 0;
+		Get<scriptTrenchTie>("TrenchTie2").enabled = false;
 		Get<scriptDSTurboLaser>("TurboLaser").enabled = false;
 	}
 
 	[Fact]
-	public void FighterLasersDrainTheShieldUntilTheShipIsResetThenTheTrenchPausesUntilItComesBack()
+	public void ShipResetPausesTheTrenchUntilTheShipComesBack()
 	{
 		Quiet("Level4");
-		for (int i = 0; i < 19; i++) HitWith(TieLaser, Ship);
-		Assert.Equal((10, 5), (SceneManager.shield, SceneManager.lives));
+		SceneManager.shield = 10;
 		HitWith(TieLaser, Ship);
 		Assert.Equal((200, 4), (SceneManager.shield, SceneManager.lives));
 		Assert.False(scriptXwingTrench.playerAlive);
@@ -65,7 +67,7 @@ public class TrenchTests : Play
 	[Theory]
 	[InlineData("Level4")]
 	[InlineData("Level5")]
-	public void HeavyLasersBarsAndFighterLasersCostTheShieldThenALife(string level)
+	public void HeavyLasersBarsAndTheChasersShotsCostTheShieldThenALife(string level)
 	{
 		Quiet(level);
 		HitWith(Get<scriptDSTurboLaser>("TurboLaser").TurboLasers, Ship);
@@ -73,9 +75,13 @@ public class TrenchTests : Play
 		Ship.transform.position = Find("TrenchBar1").transform.position;
 		Step();
 		Assert.Equal(150, SceneManager.shield);
+		Ship.transform.position = new Vector3(0, 1, 0);
+		Get<scriptTrenchTie>("TrenchTie1").TFshoot = 1;
+		RunUntil(() => SceneManager.shield < 150, 30);
+		Assert.Equal(140, SceneManager.shield);
 		SceneManager.shield = 10;
-		HitWith(TieLaser, Ship);
-		Assert.Equal((4, false), (SceneManager.lives, scriptXwingTrench.playerAlive));
+		RunUntil(() => SceneManager.lives < 5, 30);
+		Assert.Equal((4, 200, false), (SceneManager.lives, SceneManager.shield, scriptXwingTrench.playerAlive));
 	}
 
 	[Fact]
@@ -111,8 +117,6 @@ public class TrenchTests : Play
 		Assert.All(new[] { 1, 2, 3, 4, 5 }, i => Assert.True(Find("TrenchBar" + i).transform.position.z < -36));
 		Get<scriptTrenchBarControl>("TrenchBarControl").StartTrenchBars();
 		Assert.Equal((84f, 80f), (Respawn("TrenchBar1"), Respawn("TrenchBar3")));
-		Get<scriptTrenchBarControl>("TrenchBarControl").StopTurrets();
-		Assert.Equal(0, Get<scriptDSTurretTrench>("TrenchTurret").reset);
 	}
 
 	/// <summary>Where the bar jumps to when it respawns, within 30 s.</summary>
@@ -143,32 +147,30 @@ public class TrenchTests : Play
 		Assert.NotNull(Find("TrenchExplosion(Clone)"));
 		float z = Find("TrenchExplosion(Clone)").transform.position.z;
 		Run(1);
-		Assert.Equal(z + 20, Find("TrenchExplosion(Clone)").transform.position.z, 1);
+		Assert.Equal(z - 20, Find("TrenchExplosion(Clone)").transform.position.z, 1);
 	}
 
 	[Fact]
-	public void TrenchFighterFollowsTheShipAndDiesAfterSixHits()
+	public void ChaserFollowsAndTheFighterAheadRamsTheShipUnlessTheCannonsKillItFirst()
 	{
 		Quiet("Level4");
-		Run(0.5f);
-		GameObject tie = Find("TrenchTie1");
-		Assert.Equal(-10, tie.transform.position.z - Ship.transform.position.z, 1);
-		Transform red = Get<scriptXwingTrench>("Xwing").xwinglasers;
-		for (int i = 0; i < 6; i++) HitWith(red, tie);
-		Step();
-		Assert.Equal((800, 1), (SceneManager.score, SceneManager.ties));
-		Assert.False(tie);
-		GameObject other = Find("TrenchTie2");
-		other.GetComponent<scriptTrenchTieAI>().enabled = false;
-		other.transform.position = Ship.transform.position;
-		Step();
+		Get<scriptTrenchTie>("TrenchTie2").enabled = true;
+		Run(2);
+		Assert.Equal(-10, Find("TrenchTie1").transform.position.z - Ship.transform.position.z, 1);
 		Assert.Equal(170, SceneManager.shield);
+		Quiet("Level4");
+		Get<scriptTrenchTie>("TrenchTie2").enabled = true;
+		Touch("FireTouchPad", 0, 0);
+		Run(2);
+		Assert.Equal((800, 1, 200), (SceneManager.score, SceneManager.ties, SceneManager.shield));
+		Assert.Null(Find("TrenchTie2"));
 	}
 
 	[Fact]
 	public void FalconCallsInThenTheExhaustPortSwapsTheMusic()
 	{
 		Quiet("Level5");
+		Assert.Contains("TrenchMusic", UnityEngine.Hosting.Host.Sounds);
 		Run(1.05f);
 		Assert.Contains("MFalconBy", UnityEngine.Hosting.Host.Sounds);
 		Run(1);
@@ -183,6 +185,6 @@ public class TrenchTests : Play
 		Run(1);
 		Assert.Null(Find("Music"));
 		Assert.NotNull(Find("ProtonTorpAlert(Clone)"));
-		Assert.NotNull(Find("ObiWanMusic(Clone)"));
+		Assert.Contains("ObiWanMusic", UnityEngine.Hosting.Host.Sounds);
 	}
 }

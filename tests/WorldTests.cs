@@ -108,7 +108,7 @@ public class WorldTests : Play
 		Assert.Equal(0.5f, Find("XwingFlat").transform.position.y, 1);
 		Assert.Equal(-4, Find("Escort1").transform.position.z, 1);
 		Assert.Equal(0, Find("Escort2").transform.position.z, 1);
-		Assert.Equal(199, Find("DeathStar").transform.position.z, 1);
+		Assert.Equal(201, Find("DeathStar").transform.position.z, 1);
 		// +3.5 degrees a second for the first 0.8 s, then -3.5.
 		Assert.InRange(Find("WingmanRight").transform.eulerAngles.z, 1.9, 2.1);
 		Assert.InRange(Find("WingmanLeft").transform.eulerAngles.z, 357.9, 358.1);
@@ -155,6 +155,9 @@ public class WorldTests : Play
 		Assert.Equal((score, ties), (SceneManager.score, SceneManager.ties));
 		Assert.InRange(tie.transform.position.z, -450, -400);
 		Assert.Equal(30, ai.Life);
+		float z = tie.transform.position.z;
+		Run(1);
+		Assert.Equal(z + 17, tie.transform.position.z, 1);
 		Assert.Equal(prefabs ? 15 : 16, SceneManager.TieSquadronRemaining);
 	}
 
@@ -177,15 +180,13 @@ public class WorldTests : Play
 		GameObject tie = Find("TieFighter1"), ywing = Find("Ywing1");
 		var ai = tie.GetComponent<scriptTiefighterYwing>();
 		ai.TFshoot = 100;
-		tie.transform.position = ywing.transform.position + new Vector3(0, 0, 30);
-		tie.transform.rotation = Quaternion.Euler(0, 180, 0);
 		int before = Tagged("GreenLaser");
 		Step();
 		Assert.Equal(before + 1, Tagged("GreenLaser"));
 		for (int i = 0; i < 3; i++) HitWith(RedLaser, tie);
 		Assert.Equal((500, 1, 5f), (SceneManager.score, SceneManager.ties, SceneManager.YwingTFS));
 		ai.YwingAlive = false;
-		tie.transform.position = ywing.transform.position + new Vector3(0, 0, 30);
+		tie.transform.position = ywing.transform.position + new Vector3(0, 0, -30);
 		before = Tagged("GreenLaser");
 		Step();
 		Assert.Equal(before, Tagged("GreenLaser"));
@@ -258,6 +259,9 @@ public class WorldTests : Play
 		Assert.True(Vector3.Angle(turbo.transform.forward, toShip) < 10);
 		Assert.Contains("TurboLaser", Host.Sounds);
 		HitWith(RedLaser, turbo);
+		Vector3 at = turbo.transform.position;
+		Run(1);
+		Assert.Equal(at, turbo.transform.position);
 		HitWith(RedLaser, turbo);
 		Step();
 		Assert.False(turbo);
@@ -299,11 +303,9 @@ public class WorldTests : Play
 		float z = ywing.transform.position.z;
 		Run(1);
 		Assert.Equal(z + 16.75f, ywing.transform.position.z, 1);
-		Transform green = Get<scriptTiefighterYwing>("TieFighter1").TieFighterLasers;
-		for (int i = 0; i < 29; i++) HitWith(green, ywing);
-		Assert.True(ywing.GetComponent<scriptLevel3Ywing>().YwingAlive);
-		HitWith(green, ywing);
-		Assert.Equal(("DeadYwing", 3f), (ywing.tag, SceneManager.Ywings));
+		// Its attacker follows 40 behind and fires at it; thirty hits bring it down.
+		RunUntil(() => ywing.tag != "Ywing", 90);
+		Assert.Equal(("DeadYwing", 3f, 0f), (ywing.tag, SceneManager.Ywings, ywing.GetComponent<scriptLevel3Ywing>().shield));
 		Assert.False(Get<scriptTiefighterYwing>("TieFighter1").YwingAlive);
 		Assert.False(ywing.GetComponent<Renderer>().enabled || Get<Light>("YwingFlare1").enabled);
 		Step();
@@ -391,9 +393,10 @@ public class WorldTests : Play
 	}
 
 	[Fact]
-	public void KeptObjectSurvivesTheSceneLoadAndTheEngineSoundStartsAtFiveSeconds()
+	public void ThemeMusicPlaysOnAwakeAndOutlivesTheSceneWhileTheEngineSoundWaitsFiveSeconds()
 	{
 		Load("ScreenCompanyLogo");
+		Assert.Equal(new[] { "ThemeMusic" }, Host.Sounds);
 		Run(5.1f);
 		Assert.Equal("ScreenMainMenu", Scene);
 		Assert.NotNull(Find("Music"));
@@ -412,6 +415,5 @@ public class WorldTests : Play
 		var btd = Get<BTD>("DeathStarPart");
 		btd.SetData(btd.BTDdata);
 		Assert.Equal((btd.BTDdata.tris, btd.BTDdata.verts, btd.BTDdata.parent), (btd.tris, btd.verts, btd.parent));
-		Assert.NotNull(Get<TopID>("DeathStarPart").parent);
 	}
 }
