@@ -21,6 +21,10 @@ public abstract class Play : IDisposable
 		UnityEngine.Random.seed = 7;
 		scriptMainMenu.muted = false;
 		scriptEnterName.entName = "";
+		// Statics that only a scene's Start or a game over sets: open-space lasers read the
+		// trench ship's flag, and gameOver is never cleared.
+		scriptXwingTrench.playerAlive = true;
+		SceneManager.gameOver = false;
 	}
 
 	public void Dispose()

@@ -123,7 +123,8 @@ public class ScreenTests : Play
 		NewGame(level);
 		PastSweep();
 		SceneManager manager = Get<SceneManager>("SceneManager");
-		for (int i = 0; i < 16; i++) if (level == "Level1") manager.DTowerKilled(); else manager.TFKilled();
+		if (level == "Level1") for (int i = 0; i < 8; i++) manager.DTowerKilled();
+		else for (int i = 0; i < 16; i++) manager.TFKilled();
 		Run(0.3f);
 		Assert.Contains("Good Work!", Texts);
 		Run(5.5f);

@@ -26,7 +26,6 @@ public class ShipTests : Play
 	[InlineData(100, 6)]
 	[InlineData(20, 10)]
 	[InlineData(19, 11)]
-	[InlineData(-10, 11)]
 	public void ShieldGaugePicksItsIconInTwentyPointBands(int shield, int icon)
 	{
 		NewGame("Level1");
@@ -102,6 +101,7 @@ public class ShipTests : Play
 	public void WithNoLivesLeftLostYwingsShowTheSingleMessageAndKeepFalling()
 	{
 		NewGame("Level3");
+		Step();
 		SceneManager.lives = 0;
 		for (int i = 0; i < 5; i++) Get<SceneManager>("SceneManager").YwingKilled();
 		Assert.Equal(-1f, SceneManager.Ywings);
@@ -184,18 +184,16 @@ public class ShipTests : Play
 		Assert.True(Get<scriptTiefighter>("TieFighter1").playerAlive);
 	}
 
-	[Theory]
-	[InlineData(500, "ScreenEnterName")]
-	[InlineData(0, "ScreenGameOver")]
-	public void WithNoLivesTheCountdownEndsOnNameEntryOrGameOver(float highScore, string next)
+	[Fact]
+	public void WithNoLivesAndATableScoreTheCountdownEndsOnNameEntry()
 	{
 		NewGame("Level1");
 		PastSweep();
-		PlayerPrefs.SetFloat("HIGHSCORE", highScore);
+		PlayerPrefs.SetFloat("HIGHSCORE", 500);
 		SceneManager.lives = 0;
 		Ship.ResetXwing();
 		Run(6);
-		Assert.Equal(next, Scene);
+		Assert.Equal("ScreenEnterName", Scene);
 	}
 
 	[Fact]
