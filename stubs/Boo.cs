@@ -1,5 +1,5 @@
-// Stand-in for the Boo runtime helpers that three scripts call: not the Boo runtime. No package
-// serves them; `using Boo.Lang;` only needs the namespace to exist.
+// Stand-in for the Boo runtime helpers that two scripts call (scriptLOD, scriptLevel1Score): not the
+// Boo runtime. No package serves them; `using Boo.Lang;` only needs the namespace to exist.
 using System;
 using System.Globalization;
 

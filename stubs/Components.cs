@@ -14,7 +14,7 @@ namespace UnityEngine
 		public GameObject gameObject { get => gameObjectRef; internal set => gameObjectRef = value; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public string tag => gameObject.tag;
 		internal override bool Alive => !destroyed && gameObject is not null && gameObject.Alive;
 
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
@@ -22,7 +22,6 @@ namespace UnityEngine
 		public Component[] GetComponentsInChildren(Type type) => gameObject.GetComponentsInChildren(type);
 
 		public AudioSource audio => GetComponent<AudioSource>();
-		public Light light => GetComponent<Light>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public GUIText guiText => GetComponent<GUIText>();
 
@@ -77,7 +76,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 		public Vector3 forward => rotation * Vector3.forward;
 		public Transform root => parentRef is null ? this : parentRef.root;
 
@@ -189,7 +188,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool freezeRotation;
-		public float mass = 1;
 		public Vector3 velocity;
 
 		/// <summary>Pushes the body away from the explosion, less with distance, none past the radius.
@@ -200,7 +198,7 @@ namespace UnityEngine
 			if (distance > explosionRadius) return;
 			Vector3 direction = (transform.position - (explosionPosition - Vector3.up * upwardsModifier)).normalized;
 			float falloff = 1 - distance / explosionRadius;
-			velocity += direction * (explosionForce * falloff / mass * Time.fixedDeltaTime);
+			velocity += direction * (explosionForce * falloff * Time.fixedDeltaTime);
 		}
 	}
 

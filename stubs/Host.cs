@@ -29,8 +29,7 @@ namespace UnityEngine.Hosting
 		public static float frameTime = 1 / 60f;
 		/// <summary>Receives each scene load, sound, print, error and quit as a line.</summary>
 		public static Action<string> Output;
-		public static readonly List<string> Sounds = new List<string>(), Loads = new List<string>(),
-			Printed = new List<string>(), Errors = new List<string>();
+		public static readonly List<string> Sounds = new List<string>(), Errors = new List<string>();
 		public static bool QuitRequested { get; private set; }
 		/// <summary>What the GUI drew in the last frame.</summary>
 		public static List<GUI.Drawn> Drawn => GUI.pass;
@@ -55,7 +54,6 @@ namespace UnityEngine.Hosting
 			if (position.HasValue) Input.touches[finger] = position.Value;
 			else Input.touches.Remove(finger);
 		}
-		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 		/// <summary>Presses the GUI button with this caption (or texture name) in the next pass.</summary>
 		public static void Press(string caption) => GUI.press = caption;
 		/// <summary>Types characters into the next text field drawn.</summary>
@@ -72,7 +70,7 @@ namespace UnityEngine.Hosting
 			Input.axes.Clear(); Input.pressed.Clear(); Input.down.Clear(); Input.touches.Clear();
 			GUI.pass.Clear(); GUI.press = GUI.typed = null;
 			AudioListener.volume = 1;
-			Sounds.Clear(); Loads.Clear(); Printed.Clear(); Errors.Clear();
+			Sounds.Clear(); Errors.Clear();
 			QuitRequested = false;
 		}
 
@@ -87,7 +85,6 @@ namespace UnityEngine.Hosting
 			building = true;
 			try { scenes[index].build(); }
 			finally { building = false; }
-			Loads.Add(name);
 			Output?.Invoke("load " + name);
 			foreach (GameObject go in objects.ToArray()) Awaken(go);
 		}
@@ -265,11 +262,7 @@ namespace UnityEngine.Hosting
 			Output?.Invoke("sound " + clip.name);
 		}
 
-		internal static void Print(object message)
-		{
-			Printed.Add(Convert.ToString(message));
-			Output?.Invoke("print " + message);
-		}
+		internal static void Print(object message) => Output?.Invoke("print " + message);
 
 		internal static void Quit()
 		{

@@ -145,7 +145,7 @@ namespace UnityEngine
 			set { activeSelf = value; if (value) Host.Awaken(this); }
 		}
 
-		public bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
+		internal bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
 
 		public void SetActiveRecursively(bool state)
 		{

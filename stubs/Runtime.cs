@@ -1,5 +1,5 @@
 // Stand-in for the engine's runtime statics (Time, Input, KeyCode, Application, PlayerPrefs,
-// Screen): not the engine. The host sets what the player would: keys, axes, touches, screen size.
+// Screen): not the engine. The host sets what the player would: keys, axes, touches.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,13 +19,8 @@ namespace UnityEngine
 		public static float timeScale = 1;
 	}
 
-	public enum KeyCode
-	{
-		None, Backspace, Tab, Return, Escape, Space,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow, DownArrow, RightArrow, LeftArrow
-	}
+	/// <summary>The keys the scripts and scenes name ("space" among them), and None for no key.</summary>
+	public enum KeyCode { None, Space, Alpha1, Alpha2 }
 
 	public static class Input
 	{
@@ -59,8 +54,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; internal set; } = 1024;
-		public static int height { get; internal set; } = 768;
+		public static int width => 1024;
+		public static int height => 768;
 	}
 
 	/// <summary>Key-value store kept in a file, so that high scores outlive a run. Missing keys give
@@ -84,8 +79,7 @@ namespace UnityEngine
 					{
 						string[] p = line.Split('\t');
 						if (p.Length != 3) continue;
-						values[p[0]] = p[1] == "f" ? float.Parse(p[2], CultureInfo.InvariantCulture)
-							: p[1] == "i" ? int.Parse(p[2], CultureInfo.InvariantCulture) : (object)p[2];
+						values[p[0]] = p[1] == "f" ? float.Parse(p[2], CultureInfo.InvariantCulture) : (object)p[2];
 					}
 				return values;
 			}
@@ -95,12 +89,11 @@ namespace UnityEngine
 		{
 			if (Values.TryGetValue(key, out object old) && old.Equals(value)) return;
 			values[key] = value;
-			File.WriteAllLines(file, values.Select(kv => kv.Key + "\t" + (kv.Value is float ? "f" : kv.Value is int ? "i" : "s")
+			File.WriteAllLines(file, values.Select(kv => kv.Key + "\t" + (kv.Value is float ? "f" : "s")
 				+ "\t" + Convert.ToString(kv.Value, CultureInfo.InvariantCulture)));
 		}
 
 		public static float GetFloat(string key) => Values.TryGetValue(key, out object v) && v is float f ? f : 0;
-		public static int GetInt(string key) => Values.TryGetValue(key, out object v) && v is int i ? i : 0;
 		public static string GetString(string key) => Values.TryGetValue(key, out object v) && v is string s ? s : "";
 		public static void SetFloat(string key, float value) => Set(key, value);
 		public static void SetString(string key, string value) => Set(key, value ?? "");
