@@ -16,6 +16,8 @@ public class EnemyAI : MonoBehaviour
 		
 		// Searched every frame, so newly tagged players are picked up.
 		players = GameObject.FindGameObjectsWithTag("Player");
+		// With no ship tagged Player left, there is nothing to chase.
+		if (players.Length == 0) { isChasing = false; return; }
 		
 		GameObject playerPLY = players[0];
 		

@@ -202,10 +202,14 @@ public class WorldTests : Play
 		NewGame("Level2");
 		PastSweep();
 		var ai = Get<EnemyAI>("TieFighter6");
-		Find("TieFighter6").transform.position = Find("XwingKeyboard").transform.position + new Vector3(0, 0, 40);
+		Find("TieFighter6").transform.position = Find("XwingKeyboard").transform.position + new Vector3(0, 0, 60);
+		Step();
+		Assert.False(ai.isChasing);
+		Find("TieFighter6").transform.position -= new Vector3(0, 0, 20);
 		Step();
 		Assert.True(ai.isChasing);
-		Find("TieFighter6").transform.position += new Vector3(0, 0, 20);
+		Object.Destroy(Find("XwingKeyboard"));
+		Step();
 		Step();
 		Assert.False(ai.isChasing);
 	}
