@@ -22,14 +22,14 @@ public class SmoothLookAt : MonoBehaviour {
 
 	public virtual void LateUpdate()
 	{
-		Quaternion tempRot = new Quaternion();
+		Quaternion tempRot = ((Component) this).transform.rotation;
 		Quaternion rotationAvoid1 = new Quaternion();
 				
 		// Nothing turns unless a target is set and smoothing is on.
 		if (target && smooth)
 		{
 			// The aim toward the target is refreshed only at z of 20 or more, and then on roughly
-			// 15% of frames.
+			// 15% of frames; on the others the ship holds its rotation.
 			if (!(((Component) ((Component) this).transform).position.z < 20) && Random.Range((float) 0, 10f) <= 1.5f)
 			{
 				
@@ -40,6 +40,7 @@ public class SmoothLookAt : MonoBehaviour {
 			((Component) this).transform.rotation = Quaternion.Slerp(((Component) ((Component) this).transform).rotation, tempRot, Time.deltaTime * damping);
 			
 			Transform thisTrans = this.avoid1;
+			rotationAvoid1 = ((Component) this).transform.rotation;
 			
 			// At z of 10 or less, on roughly 89% of frames, the ship turns toward avoid1, so
 			// avoid1 must be assigned.
