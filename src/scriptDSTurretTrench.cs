@@ -35,9 +35,11 @@ public class scriptDSTurretTrench : MonoBehaviour
 	
 	public virtual void ResetTrenchTurret()
 	{
-		// Range(0, 10) against 0.03 gives about a 0.3% chance per frame to jump back to z = 96.
+		// Range(0, 10) against 0.03 gives about a 0.3% chance per frame to jump back to z = 96,
+		// where it again takes two laser hits.
 		if(UnityEngine.Random.Range(0,10.0f) <= reset)
 		{
+			Life = 2;
 			var tempPos = 96.0f;
 			transform.position = new Vector3(transform.position.x, transform.position.y, tempPos);
 		}

@@ -148,6 +148,9 @@ public class TrenchTests : Play
 		float z = Find("TrenchExplosion(Clone)").transform.position.z;
 		Run(1);
 		Assert.Equal(z - 20, Find("TrenchExplosion(Clone)").transform.position.z, 1);
+		RunUntil(() => turret.transform.position.z > 0, 60);
+		HitWith(red, turret);
+		Assert.Equal(2, SceneManager.turrets);
 	}
 
 	[Fact]
