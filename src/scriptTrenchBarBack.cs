@@ -11,12 +11,13 @@ TTransform = transform;
 }
 public virtual void Update()
 {
-// Frame-rate based movement, so z almost never lands exactly on -1 and the score check below
-// rarely fires.
+// Frame-rate based movement, so z seldom lands exactly on -1: the pass scores on the frame
+// the bar crosses it.
+float lastZ = TTransform.position.z;
 TTransform.Translate(UnityEngine.Vector3.back * UnityEngine.Time.deltaTime * 20);
 if(TTransform.position.z > -36){}
 else {ResetTrenchTurret();}
-if(TTransform.position.z == -1 && scriptXwingTrench.playerAlive){SceneManager.score += 100;}
+if(lastZ > -1 && TTransform.position.z <= -1 && scriptXwingTrench.playerAlive){SceneManager.score += 100;}
 }
 public virtual void ResetTrenchTurret()
 {

@@ -11,10 +11,11 @@ TTransform = transform;
 }
 public virtual void Update()
 {
+float lastZ = TTransform.position.z;
 TTransform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * 20);
 if(TTransform.position.z > -36){}
 else {ResetTrenchTurret();}
-if(TTransform.position.z == -1 && scriptXwingTrench.playerAlive){SceneManager.score += 100;}
+if(lastZ > -1 && TTransform.position.z <= -1 && scriptXwingTrench.playerAlive){SceneManager.score += 100;}
 }
 /// <summary>
 /// Bars driven by this script respawn at z 84, while back bars respawn at 80, which keeps the two

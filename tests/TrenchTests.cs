@@ -115,6 +115,7 @@ public class TrenchTests : Play
 		Quiet("Level4");
 		Run(10);
 		Assert.All(new[] { 1, 2, 3, 4, 5 }, i => Assert.True(Find("TrenchBar" + i).transform.position.z < -36));
+		Assert.Equal(500, SceneManager.score);
 		Get<scriptTrenchBarControl>("TrenchBarControl").StartTrenchBars();
 		Assert.Equal((84f, 80f), (Respawn("TrenchBar1"), Respawn("TrenchBar3")));
 	}
