@@ -31,6 +31,8 @@ public class SceneManager : MonoBehaviour
 	 public static int totalTime;
 	 public static int totalScore;	
 	 private int startTime;
+	 // The totals when this level started, so each fold of this level adds its counts once.
+	 private static int startTotalTies, startTotalTurrets, startTotalTime, startTotalScore;
 	 
 	 // allies alive counter variabels
 	 public static int lives = 5;
@@ -77,6 +79,7 @@ void Start ()
 	YwingTFS = 6;
 	DTowers = 8;
 	TieSquadronRemaining = 16;
+	startTotalTies = totalTies; startTotalTurrets = totalTurrets; startTotalTime = totalTime; startTotalScore = totalScore;
 }
 
 public void LateUpdate ()
@@ -103,10 +106,10 @@ public void L3SubtractLife()
       	lives--;
 	if(lives <= 0)
 		{
-            totalTies = totalTies+ties;
-            totalTurrets = totalTurrets+turrets;
-    		totalTime = totalTime + elapsedTime;
-    		totalScore = totalScore + score;
+            totalTies = startTotalTies+ties;
+            totalTurrets = startTotalTurrets+turrets;
+    		totalTime = startTotalTime + elapsedTime;
+    		totalScore = startTotalScore + score;
 		    gameOver = true;
 			PlayerPrefs.SetFloat ("HIGHSCORE", totalScore);
 			}
@@ -130,10 +133,10 @@ public void L5SubtractLife()
       	lives--;
 	if(lives <= 0)
 		{
-            totalTies = totalTies+ties;
-            totalTurrets = totalTurrets+turrets;
-			totalTime = totalTime + elapsedTime;
-			totalScore = totalScore + score;			
+            totalTies = startTotalTies+ties;
+            totalTurrets = startTotalTurrets+turrets;
+			totalTime = startTotalTime + elapsedTime;
+			totalScore = startTotalScore + score;			
 		    gameOver = true;
 			PlayerPrefs.SetFloat ("HIGHSCORE", totalScore);
 			}
@@ -157,10 +160,10 @@ public static void SubtractLife()
 	lives--;
 	if(lives <= 0)	
 		{
-            totalTies = totalTies+ties;
-            totalTurrets = totalTurrets+turrets;
-    		totalTime = totalTime + elapsedTime;
-    		totalScore = totalScore + score;
+            totalTies = startTotalTies+ties;
+            totalTurrets = startTotalTurrets+turrets;
+    		totalTime = startTotalTime + elapsedTime;
+    		totalScore = startTotalScore + score;
 		    gameOver = true;
 			PlayerPrefs.SetFloat ("HIGHSCORE", totalScore);
 			}
@@ -326,11 +329,11 @@ public void YwingTFKilled()
 			{
 	// spawn a Ywings saved msg
 	Instantiate(YwingsSavedMsg,transform.position,transform.rotation);
-            // Each milestone adds the current per-level counts to the totals.
-            totalTies = totalTies+ties;
-            totalTurrets = totalTurrets+ turrets;
-   			totalTime = totalTime + elapsedTime;
-			totalScore = totalScore + score;	
+            // Each milestone sets the totals to those at the level's start plus this level's counts.
+            totalTies = startTotalTies+ties;
+            totalTurrets = startTotalTurrets+ turrets;
+   			totalTime = startTotalTime + elapsedTime;
+			totalScore = startTotalScore + score;	
 		    // reset the TFSquadron counter
 			YwingTFS = 6;						
 			}
@@ -346,10 +349,10 @@ public void TFKilled()
 			{
 	// spawn a squadron defeated msg
 	Instantiate(SquadronDefeatedMsg,transform.position,transform.rotation);
-            totalTies = totalTies+ties;
-            totalTurrets = totalTurrets+ turrets;
-   			totalTime = totalTime + elapsedTime;
-			totalScore = totalScore + score;	
+            totalTies = startTotalTies+ties;
+            totalTurrets = startTotalTurrets+ turrets;
+   			totalTime = startTotalTime + elapsedTime;
+			totalScore = startTotalScore + score;	
 		    // reset the TF counter
 			TieSquadronRemaining = 16;						
 			}
@@ -366,10 +369,10 @@ public void DTowerKilled()
 
 			{
 	Instantiate(TowersDestroyedMsg,transform.position,transform.rotation);
-            totalTies = totalTies+ties;
-            totalTurrets = totalTurrets+turrets;
-   			totalTime = totalTime + elapsedTime;
-			totalScore = totalScore + score;	
+            totalTies = startTotalTies+ties;
+            totalTurrets = startTotalTurrets+turrets;
+   			totalTime = startTotalTime + elapsedTime;
+			totalScore = startTotalScore + score;	
 		    // reset the DT counter
 			DTowers = 8;						
 			}
@@ -378,10 +381,10 @@ public void DTowerKilled()
 
 public void Win ()
 {
-    totalTies = totalTies + ties;
-    totalTurrets = totalTurrets + turrets;
-    totalTime = totalTime + elapsedTime;
-    totalScore = totalScore + score;
+    totalTies = startTotalTies + ties;
+    totalTurrets = startTotalTurrets + turrets;
+    totalTime = startTotalTime + elapsedTime;
+    totalScore = startTotalScore + score;
     // The rest of this method still runs after LoadLevel returns, so the high score is still
     // written.
     Application.LoadLevel("Level5Ending");

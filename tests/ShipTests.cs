@@ -52,8 +52,9 @@ public class ShipTests : Play
 	public void LastLifeFoldsTheLevelIntoTheTotalsSetsGameOverAndSavesTheScore()
 	{
 		NewGame("Level1");
+		SceneManager.totalScore = 300;
 		PastSweep();
-		SceneManager.lives = 1; SceneManager.score = 700; SceneManager.totalScore = 300;
+		SceneManager.lives = 1; SceneManager.score = 700;
 		Manager.CollisionShield();
 		for (int i = 0; i < 8; i++) Manager.TLaserHitShield();
 		Assert.Equal(1, SceneManager.lives);
@@ -86,10 +87,11 @@ public class ShipTests : Play
 		SceneManager.score = 50;
 		for (int i = 0; i < 16; i++) Manager.TFKilled();
 		Assert.Equal((16f, 50), (SceneManager.TieSquadronRemaining, SceneManager.totalScore));
+		// A later milestone in the same level does not add the level's counts again.
 		for (int i = 0; i < 6; i++) Manager.YwingTFKilled();
-		Assert.Equal((6f, 100), (SceneManager.YwingTFS, SceneManager.totalScore));
+		Assert.Equal((6f, 50), (SceneManager.YwingTFS, SceneManager.totalScore));
 		for (int i = 0; i < 8; i++) Manager.DTowerKilled();
-		Assert.Equal((8f, 80050, 80150), (SceneManager.DTowers, SceneManager.score, SceneManager.totalScore));
+		Assert.Equal((8f, 80050, 80050), (SceneManager.DTowers, SceneManager.score, SceneManager.totalScore));
 		for (int i = 0; i < 4; i++) Manager.YwingKilled();
 		Assert.Equal(4f, SceneManager.Ywings);
 		Step();
@@ -113,6 +115,7 @@ public class ShipTests : Play
 	public void WinFoldsTheLevelIntoTheTotalsLoadsTheEndingAndSavesTheScore()
 	{
 		NewGame("Level5");
+		Step();
 		SceneManager.AddScore();
 		SceneManager.score += 400;
 		Manager.Win();
