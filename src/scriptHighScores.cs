@@ -92,22 +92,21 @@ public class scriptHighScores : MonoBehaviour
 		GUI.BeginGroup( new Rect (Screen.width/2-250, Screen.height/2-118, Screen.width/1.5F, Screen.height/1.5F ));
 			GUI.Box( new Rect (0,0,500,375), string.Empty );
 			
-			// At 1024 wide, names sit at x 112 and scores at 312 inside the group, shifting with
-			// screen width.
-			GUI.Label (new Rect(Screen.width/2-400, 10, 250, 50), string.Empty + PlayerPrefs.GetString("Name1"));
-			GUI.Label (new Rect(Screen.width/2-200, 10, 250, 50), string.Empty + PlayerPrefs.GetFloat("Score1"));
+			// Names sit at x 112 and scores at 312 inside the group, at any screen width.
+			GUI.Label (new Rect(112, 10, 250, 50), string.Empty + PlayerPrefs.GetString("Name1"));
+			GUI.Label (new Rect(312, 10, 250, 50), string.Empty + PlayerPrefs.GetFloat("Score1"));
 			
-			GUI.Label (new Rect(Screen.width/2-400, 50, 250, 50), string.Empty +PlayerPrefs.GetString("Name2"));
-			GUI.Label (new Rect(Screen.width/2-200, 50, 250, 50), string.Empty +PlayerPrefs.GetFloat("Score2"));
+			GUI.Label (new Rect(112, 50, 250, 50), string.Empty +PlayerPrefs.GetString("Name2"));
+			GUI.Label (new Rect(312, 50, 250, 50), string.Empty +PlayerPrefs.GetFloat("Score2"));
 			
-			GUI.Label (new Rect(Screen.width/2-400, 90, 250, 50), string.Empty +PlayerPrefs.GetString("Name3"));
-			GUI.Label (new Rect(Screen.width/2-200, 90, 250, 50), string.Empty +PlayerPrefs.GetFloat("Score3"));
+			GUI.Label (new Rect(112, 90, 250, 50), string.Empty +PlayerPrefs.GetString("Name3"));
+			GUI.Label (new Rect(312, 90, 250, 50), string.Empty +PlayerPrefs.GetFloat("Score3"));
 						
-			GUI.Label (new Rect(Screen.width/2-400, 130, 250, 50), string.Empty +PlayerPrefs.GetString("Name4"));
-			GUI.Label (new Rect(Screen.width/2-200, 130, 250, 50), string.Empty +PlayerPrefs.GetFloat("Score4"));
+			GUI.Label (new Rect(112, 130, 250, 50), string.Empty +PlayerPrefs.GetString("Name4"));
+			GUI.Label (new Rect(312, 130, 250, 50), string.Empty +PlayerPrefs.GetFloat("Score4"));
 			
-			GUI.Label (new Rect(Screen.width/2-400, 170, 250, 50), string.Empty + PlayerPrefs.GetString("Name5"));
-			GUI.Label (new Rect(Screen.width/2-200, 170, 250, 50), string.Empty +PlayerPrefs.GetFloat("Score5"));
+			GUI.Label (new Rect(112, 170, 250, 50), string.Empty + PlayerPrefs.GetString("Name5"));
+			GUI.Label (new Rect(312, 170, 250, 50), string.Empty +PlayerPrefs.GetFloat("Score5"));
 			
 			GUI.color = Color.white;				
 			if (GUI.Button( new Rect(100, 250, 300, 55), "Continue" ))

@@ -48,27 +48,27 @@ public class scriptLevel1Score : MonoBehaviour
 		{
 			// The final score screen shows run totals; the other score screens show this level's
 			// values.
-			GUI.Label(new Rect(Screen.width / 2 - 400, 10f, 500f, 50f), RuntimeServices.op_Addition("Total Score:", SceneManager.totalScore));
-			GUI.Label(new Rect(Screen.width / 2 - 400, 50f, 500f, 50f), RuntimeServices.op_Addition("Total Ties:", SceneManager.totalTies));
-			GUI.Label(new Rect(Screen.width / 2 - 400, 90f, 500f, 50f), RuntimeServices.op_Addition("Total Turrets:", SceneManager.totalTurrets));
+			GUI.Label(new Rect(112f, 10f, 500f, 50f), RuntimeServices.op_Addition("Total Score:", SceneManager.totalScore));
+			GUI.Label(new Rect(112f, 50f, 500f, 50f), RuntimeServices.op_Addition("Total Ties:", SceneManager.totalTies));
+			GUI.Label(new Rect(112f, 90f, 500f, 50f), RuntimeServices.op_Addition("Total Turrets:", SceneManager.totalTurrets));
 			int totalSeconds = default(int);
 			totalSeconds = SceneManager.totalTime;
 			// For example, 125 seconds shows as "02:05".
 			int minutes = totalSeconds / 60;
 			int seconds = totalSeconds % 60;
 			string timeText = string.Format("{0:00}:{1:00}", minutes, seconds);
-			GUI.Label(new Rect(Screen.width / 2 - 400, 130f, 500f, 50f), RuntimeServices.op_Addition("Total Time:", timeText));
+			GUI.Label(new Rect(112f, 130f, 500f, 50f), RuntimeServices.op_Addition("Total Time:", timeText));
 		}
 		else
 		{
-			GUI.Label(new Rect(Screen.width / 2 - 400, 10f, 500f, 50f), RuntimeServices.op_Addition("Score:", SceneManager.score));
-			GUI.Label(new Rect(Screen.width / 2 - 400, 50f, 500f, 50f), RuntimeServices.op_Addition("Ties:", SceneManager.ties));
-			GUI.Label(new Rect(Screen.width / 2 - 400, 90f, 500f, 50f), RuntimeServices.op_Addition("Turrets:", SceneManager.turrets));
+			GUI.Label(new Rect(112f, 10f, 500f, 50f), RuntimeServices.op_Addition("Score:", SceneManager.score));
+			GUI.Label(new Rect(112f, 50f, 500f, 50f), RuntimeServices.op_Addition("Ties:", SceneManager.ties));
+			GUI.Label(new Rect(112f, 90f, 500f, 50f), RuntimeServices.op_Addition("Turrets:", SceneManager.turrets));
 			int elapsedSeconds = SceneManager.elapsedTime;
 			int elapsedMinutes = elapsedSeconds / 60;
 			int remainingSeconds = elapsedSeconds % 60;
 			string elapsedText = string.Format("{0:00}:{1:00}", elapsedMinutes, remainingSeconds);
-			GUI.Label(new Rect(Screen.width / 2 - 400, 130f, 500f, 50f), RuntimeServices.op_Addition("Time:", elapsedText));
+			GUI.Label(new Rect(112f, 130f, 500f, 50f), RuntimeServices.op_Addition("Time:", elapsedText));
 		}
 		if (GUI.Button(new Rect(100f, 200f, 300f, 55f), "Continue"))
 		{
