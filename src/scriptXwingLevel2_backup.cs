@@ -62,10 +62,10 @@ public class scriptXwingLevel2_backup : MonoBehaviour {
 		float moveVert = 0;
 		if( moveTouchPad.position.y > .1f ){
 			// Full deflection gives 6 * 10 = 60 degrees a second.
-			moveVert = 6 * playerSpeedHorizontal * Time.deltaTime;
+			moveVert = 6 * playerSpeedVertical * Time.deltaTime;
 		}
 		if( moveTouchPad.position.y < 0 ){
-			moveVert = -6 * playerSpeedHorizontal * Time.deltaTime;
+			moveVert = -6 * playerSpeedVertical * Time.deltaTime;
 		}
 		// move forward
 		transform.Translate(Vector3.forward * playerSpeedHorizontal * Time.deltaTime);
