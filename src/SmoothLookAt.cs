@@ -23,7 +23,7 @@ public class SmoothLookAt : MonoBehaviour {
 	public virtual void LateUpdate()
 	{
 		Quaternion tempRot = ((Component) this).transform.rotation;
-		Quaternion rotationAvoid1 = new Quaternion();
+		Quaternion rotationAvoid1;
 				
 		// Nothing turns unless a target is set and smoothing is on.
 		if (target && smooth)
