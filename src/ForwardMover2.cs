@@ -12,9 +12,9 @@ public class ForwardMover2 : MonoBehaviour {
 	/// </summary>
 	public virtual void Update()
 	{
-		((Transform) ((Component) this).transform).Translate(
-			((Vector3) Vector3.forward) * Time.deltaTime
-				* ((float) 8));
+		transform.Translate(
+			Vector3.forward * Time.deltaTime
+				* 8);
 	}
 
 	public virtual void Main() {}

@@ -15,16 +15,16 @@ public class RotateAndRecede : MonoBehaviour {
 	/// </summary>
 	public virtual void Update()
 	{
-		((Transform) ((Component) this).transform).Rotate(
-			((float) 0), 
-			((float) -0.5f * Time.deltaTime), 
-			((float) 0), 
-			((Space) Space.World));
+		transform.Rotate(
+			0, 
+			-0.5f * Time.deltaTime, 
+			0, 
+			Space.World);
 				
-		((Transform) ((Component) this).transform).Translate(
-			((Vector3) Vector3.back) 
+		transform.Translate(
+			Vector3.back 
 				* Time.deltaTime
-				* ((float) 1));
+				* 1);
 	}
 
 	public virtual void Main() {}

@@ -22,7 +22,7 @@ public class SmoothLookAt : MonoBehaviour {
 
 	public virtual void LateUpdate()
 	{
-		Quaternion tempRot = ((Component) this).transform.rotation;
+		Quaternion tempRot = transform.rotation;
 		Quaternion rotationAvoid1;
 				
 		// Nothing turns unless a target is set and smoothing is on.
@@ -30,37 +30,36 @@ public class SmoothLookAt : MonoBehaviour {
 		{
 			// The aim toward the target is refreshed only at z of 20 or more, and then on roughly
 			// 15% of frames; on the others the ship holds its rotation.
-			if (!(((Component) ((Component) this).transform).position.z < 20) && Random.Range((float) 0, 10f) <= 1.5f)
+			if (!(transform.position.z < 20) && Random.Range(0, 10f) <= 1.5f)
 			{
 				
-				tempRot = Quaternion.LookRotation(target.position - ((Component) ((Component) this).transform).position);
+				tempRot = Quaternion.LookRotation(target.position - transform.position);
 				
 			}
 			
-			((Component) this).transform.rotation = Quaternion.Slerp(((Component) ((Component) this).transform).rotation, tempRot, Time.deltaTime * damping);
+			transform.rotation = Quaternion.Slerp(transform.rotation, tempRot, Time.deltaTime * damping);
 			
-			Transform thisTrans = this.avoid1;
-			rotationAvoid1 = ((Component) this).transform.rotation;
+			rotationAvoid1 = transform.rotation;
 			
 			// At z of 10 or less, on roughly 89% of frames, the ship turns toward avoid1, so
 			// avoid1 must be assigned.
-			if (!(((Component) ((Component) this).transform).position.z > 10) && Random.Range((float) 0, 10f) <= 8.9f)
+			if (!(transform.position.z > 10) && Random.Range(0, 10f) <= 8.9f)
 			{
 				
-				rotationAvoid1 = Quaternion.LookRotation(thisTrans.position - ((Component) ((Component) this).transform).position);
+				rotationAvoid1 = Quaternion.LookRotation(avoid1.position - transform.position);
 				
 			}
 
-			((Component) this).transform.rotation = Quaternion.Slerp(((Component) ((Component) this).transform).rotation, rotationAvoid1, Time.deltaTime * damping);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotationAvoid1, Time.deltaTime * damping);
 		}
 	}
 
 	public virtual void Start()
 	{
 		// Freezing physics rotation keeps collisions from fighting the scripted steering.
-		if ((bool) ((UnityEngine.Object) ((Component) this).rigidbody))
+		if (rigidbody)
 		{
-			((Component) this).rigidbody.freezeRotation = true;
+			rigidbody.freezeRotation = true;
 		}
 	}
 

@@ -12,7 +12,7 @@ public class TieFighterShield : MonoBehaviour {
 		
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component) other).tag == "TieFighter")
+		if (other.tag == "TieFighter")
 		{
 			// Each trigger contact with a TieFighter-tagged collider costs one point; Update
 			// removes the object at zero or below.
@@ -24,7 +24,7 @@ public class TieFighterShield : MonoBehaviour {
 	{
 		if (shieldStrength <= 0)
 		{
-			Destroy(((Component) this).gameObject);
+			Destroy(gameObject);
 		}
 	}
 

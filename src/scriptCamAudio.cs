@@ -11,12 +11,12 @@ public class scriptCamAudio : MonoBehaviour {
 	/// </summary>
 	public virtual void AudioStop()
 	{
-		AudioListener.volume = (float) 0;
+		AudioListener.volume = 0;
 	}
 		
 	public virtual void AudioStart()
 	{
-		AudioListener.volume = (float) 1;
+		AudioListener.volume = 1;
 	}
 
 	public virtual void Main() {}

@@ -14,10 +14,10 @@ public class scriptCameraRotate : MonoBehaviour {
 
 	public virtual void Start()
 	{
-		((Behaviour) Maincamera1).enabled = false;
-		scriptCamAudio maincamaudio = (scriptCamAudio) ((Component) Maincamera1).GetComponent(typeof(scriptCamAudio));
+		Maincamera1.enabled = false;
+		scriptCamAudio maincamaudio = (scriptCamAudio) Maincamera1.GetComponent(typeof(scriptCamAudio));
 		maincamaudio.AudioStop();
-		((Behaviour) camera2).enabled = true;
+		camera2.enabled = true;
 		// A near-zero time scale freezes gameplay during the sweep. Update still runs, and its
 		// fixed 10-degree step per frame ignores deltaTime.
 		Time.timeScale = 0.0000001f;
@@ -25,25 +25,25 @@ public class scriptCameraRotate : MonoBehaviour {
 
 	public virtual void Update()
 	{
-		((Transform) ((Component) this).transform).Rotate(
-			((float) 0), 
-			((float) 10), 
-			((float) 0), 
-			((Space) Space.World));
+		transform.Rotate(
+			0, 
+			10, 
+			0, 
+			Space.World);
 			
 		// rotation.y is a quaternion component, not degrees. The sweep ends once it reaches zero
 		// or below.
-		if (((Component) ((Component) this).transform).rotation.y <= 0)
+		if (transform.rotation.y <= 0)
 		{
-			Time.timeScale = (float) 1;
-			((Behaviour) Maincamera1).enabled = true;
-			scriptCamAudio maincamaudio = (scriptCamAudio) ((Component) Maincamera1).GetComponent(typeof(scriptCamAudio));
+			Time.timeScale = 1;
+			Maincamera1.enabled = true;
+			scriptCamAudio maincamaudio = (scriptCamAudio) Maincamera1.GetComponent(typeof(scriptCamAudio));
 			// Sound returns only when the menu has not muted it.
 			if (!scriptMainMenu.muted)
 			{
 				maincamaudio.AudioStart();
 			}
-			Destroy(((Component) this).gameObject);
+			Destroy(gameObject);
 		}
 	}
 

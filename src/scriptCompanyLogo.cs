@@ -18,6 +18,6 @@ public class scriptCompanyLogo : MonoBehaviour {
 	
 	 public virtual void  OnGUI () {
 		// Centres the 282x120 logo. On a 1920x1080 screen its corner is at (819, 480).
-		GUI.DrawTexture (new Rect((int)((Screen.width/2)-(141)), (int)((Screen.height/2)-(60)),282,120), MMLogo);
+		GUI.DrawTexture (new Rect((Screen.width/2)-141, (Screen.height/2)-60,282,120), MMLogo);
 	}
 }

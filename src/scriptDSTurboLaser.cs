@@ -46,32 +46,30 @@ public class scriptDSTurboLaser : MonoBehaviour {
 
 	public virtual void LateUpdate()
 	{
-		if ((bool) ((UnityEngine.Object) target))
+		if (target)
 		{
 			if (smooth)
 			{
 				Quaternion rotation = Quaternion.LookRotation(target.position 
-					- ((Component) ((Component) this).transform).position);
-				((Component) this).transform.rotation = Quaternion.Slerp(
-					((Component) ((Component) this).transform).rotation, 
+					- transform.position);
+				transform.rotation = Quaternion.Slerp(
+					transform.rotation, 
 					rotation, 
 					Time.deltaTime * damping);
 				
 				// Clearing the x and z components keeps the turret turning only about its vertical
 				// axis.
-				float newX = (float)0;
-				Quaternion xy = ((Component) this).transform.rotation;
-				xy.x = newX;
-				((Component) this).transform.rotation = xy;
+				Quaternion xy = transform.rotation;
+				xy.x = 0;
+				transform.rotation = xy;
 				
-				float newZ = (float)0;
-				Quaternion xyz = ((Component) this).transform.rotation;
-				xyz.z = newZ;
-				((Component) this).transform.rotation = xyz;
+				Quaternion xyz = transform.rotation;
+				xyz.z = 0;
+				transform.rotation = xyz;
 			}
 			else
 			{
-				((Component) this).transform.LookAt(target);
+				transform.LookAt(target);
 			}
 		}
 	}
@@ -79,20 +77,20 @@ public class scriptDSTurboLaser : MonoBehaviour {
 	public virtual void Start()
 	{
 		// Renderers are collected once here, so children added later are not hidden by RendKiller.
-		rendz = ((Component) this).gameObject.GetComponentsInChildren(typeof(Renderer));
-		if ((bool) ((UnityEngine.Object) ((Component) this).rigidbody))
+		rendz = gameObject.GetComponentsInChildren(typeof(Renderer));
+		if (rigidbody)
 		{
-			((Component) this).rigidbody.freezeRotation = true;
+			rigidbody.freezeRotation = true;
 		}
 	}
 
 	public virtual void Update()
 	{
 		// There is about a 2% chance to fire each frame, so the firing rate rises with frame rate.
-		if (Random.Range((float) 0, 100f) <= 2f)
+		if (Random.Range(0, 100f) <= 2f)
 		{
-			Object.Instantiate((UnityEngine.Object) TurboLasers, TurboLaserSocket.position, TurboLaserSocket.rotation);
-			AudioSource.PlayClipAtPoint( TurboLaserSound, ((Component) this).transform.position);
+			Object.Instantiate(TurboLasers, TurboLaserSocket.position, TurboLaserSocket.rotation);
+			AudioSource.PlayClipAtPoint( TurboLaserSound, transform.position);
 		}
 	}
 		
@@ -100,22 +98,22 @@ public class scriptDSTurboLaser : MonoBehaviour {
 	{
 		// Contact with an Xwing destroys the turret at once, whatever Life is left. This needs
 		// explosion to be assigned.
-		if (((Component) other).gameObject.tag == "Xwing" 
-			&& (bool) ((UnityEngine.Object) this.explosion))
+		if (other.gameObject.tag == "Xwing" 
+			&& this.explosion)
 		{
-			Object.Instantiate((UnityEngine.Object) this.destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
-			Object.Instantiate((UnityEngine.Object) explosion, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
-			AudioSource.PlayClipAtPoint( ExplosionAudio, ((Component) this).transform.position);
-			Destroy(((Component) this).gameObject);
+			Object.Instantiate(this.destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
+			Object.Instantiate(explosion, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
+			AudioSource.PlayClipAtPoint( ExplosionAudio, transform.position);
+			Destroy(gameObject);
 		}
 		
 		// Each RedLasers hit costs one Life. With the default of 2, the second hit destroys the
 		// turret.
-		if (((Component) other).gameObject.tag == "RedLasers"
-			&& (bool) ((UnityEngine.Object) this.damageFX))
+		if (other.gameObject.tag == "RedLasers"
+			&& this.damageFX)
 		{
-			Object.Instantiate((UnityEngine.Object) damageFX, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
-			AudioSource.PlayClipAtPoint( DamageAudio, ((Component) this).transform.position);
+			Object.Instantiate(damageFX, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
+			AudioSource.PlayClipAtPoint( DamageAudio, transform.position);
 			Life--;
 			
 			if (Life <= 0)
@@ -123,10 +121,10 @@ public class scriptDSTurboLaser : MonoBehaviour {
 				// The turret's renderers are hidden before the wreck prefab is spawned in its
 				// place.
 				this.RendKiller();
-				Object.Instantiate((UnityEngine.Object) destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
-				Object.Instantiate((UnityEngine.Object) explosion, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
-				AudioSource.PlayClipAtPoint( ExplosionAudio, ((Component) this).transform.position);
-				Destroy(((Component) this).gameObject);
+				Object.Instantiate(destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
+				Object.Instantiate(explosion, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
+				AudioSource.PlayClipAtPoint( ExplosionAudio, transform.position);
+				Destroy(gameObject);
 			}
 		}
 	}
@@ -136,11 +134,10 @@ public class scriptDSTurboLaser : MonoBehaviour {
 		// This toggles the flag rather than setting it, so a second call would show the renderers
 		// again.
 		rendOnOff = !rendOnOff;
-		Component[] components = rendz;
-		for (int i = 0; i < ((System.Array) components).Length; i++)
+		for (int i = 0; i < rendz.Length; i++)
 		{
 			// Every entry is a Renderer, because Start collected only that type.
-			Renderer rend = (Renderer) ((Renderer) components[i]);
+			Renderer rend = (Renderer) rendz[i];
 			rend.enabled = rendOnOff;
 		}
 	}
