@@ -14,12 +14,11 @@ public virtual void FixedUpdate()
 // The wrap test reads world z, so a rotation that makes local forward increase z would mean the
 // reset never runs.
 if(!stop){TTransform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.fixedDeltaTime * 20);
-if(TTransform.position.z > -36){}
-else {ResetTrench();}}
+if(!(TTransform.position.z > -36)){ResetTrench();}}
 }
 public virtual void ResetTrench()
 {
-UnityEngine.Vector3 _temp_position43 = TTransform.position; float _temp_z43; _temp_position43.z = _temp_z43 = 95; TTransform.position = _temp_position43;
+UnityEngine.Vector3 position = TTransform.position; position.z = 95; TTransform.position = position;
 }
 public virtual void Main(){}
 }

@@ -13,8 +13,7 @@ public virtual void Update()
 {
 float lastZ = TTransform.position.z;
 TTransform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * 20);
-if(TTransform.position.z > -36){}
-else {ResetTrenchTurret();}
+if(!(TTransform.position.z > -36)){ResetTrenchTurret();}
 if(lastZ > -1 && TTransform.position.z <= -1 && scriptXwingTrench.playerAlive){SceneManager.score += 100;}
 }
 /// <summary>
@@ -23,8 +22,7 @@ if(lastZ > -1 && TTransform.position.z <= -1 && scriptXwingTrench.playerAlive){S
 /// </summary>
 public virtual void ResetTrenchTurret()
 {
-if(UnityEngine.Random.Range((float)0, 10f) > reset){}
-else {UnityEngine.Vector3 _temp_position45 = TTransform.position; float _temp_z45; _temp_position45.z = _temp_z45 = 84; TTransform.position = _temp_position45;}
+if(!(UnityEngine.Random.Range(0, 10f) > reset)){UnityEngine.Vector3 position = TTransform.position; position.z = 84; TTransform.position = position;}
 }
 public virtual void Main(){}
 }

@@ -29,7 +29,7 @@ var currentRotation = UnityEngine.Quaternion.Euler(0, currentRotationAngle, 0);
 transform.position = target.position;
 transform.position -= currentRotation * UnityEngine.Vector3.forward * distance;
 // The damped height replaces y last, overriding the y taken from the target's position.
-var _temp_position46 = transform.position; float _temp_y46 = currentHeight; _temp_position46.y = _temp_y46; transform.position = _temp_position46;
+var position = transform.position; position.y = currentHeight; transform.position = position;
 }
 public virtual void Main(){}
 }
