@@ -37,8 +37,6 @@ void OnTriggerEnter (Collider other)
 {
     if(other.gameObject.tag == "Xwing")
     {
-    	 GameObject xwing = GameObject.FindWithTag("Xwing");
-		 scriptXwingTrench xcomp = xwing.GetComponent(typeof(scriptXwingTrench)) as scriptXwingTrench;
 		 playerAlive = scriptXwingTrench.playerAlive;
 		 // While the X-wing's player is not alive, the shot passes through it.
 		 if(playerAlive)

@@ -49,11 +49,7 @@ public class scriptDSTurretTrench : MonoBehaviour
 	{
 		if(other.gameObject.tag == "Xwing")
 		{
-			GameObject xwingObject;
-			xwingObject = GameObject.FindWithTag("Xwing");
-			var xwingtrench = (scriptXwingTrench)xwingObject.GetComponent(typeof(scriptXwingTrench));
-			// Reads the static flag on scriptXwingTrench, so a tagged ship without that component
-			// still throws in GetComponent's cast only if the lookup fails.
+			// Reads the static flag on scriptXwingTrench.
 			playerAlive = scriptXwingTrench.playerAlive;
 			if(playerAlive && destroyedTurret)
 			{

@@ -19,16 +19,15 @@ public class scriptDeflectionTower : MonoBehaviour
 		if(other.gameObject.tag == "RedLasers") 
 		{
 			DTowerLife -= 1;
-			var Manager = (SceneManager)managerObject.GetComponent(typeof(SceneManager));			
 			// Every hit scores 30, so the default 40 hits yield 1200 points.
 			SceneManager.score += 30;	
 			
 			// Only the hit that brings life exactly to zero triggers the kill.
 			if(DTowerLife == 0)
 			{
-				var Manager2 = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
+				var manager = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 				// The manager is told before this object is removed.
-				Manager2.DTowerKilled();								
+				manager.DTowerKilled();								
 				Instantiate(destroyedTower, transform.position, transform.rotation);	
 				Destroy(transform.gameObject);			
 			}			

@@ -8,10 +8,8 @@ public class scriptExhaustPortMove : MonoBehaviour {
 	}
 	public virtual void Start () {
 	}
-	public virtual void Update () {GameObject Xwing = GameObject.FindWithTag ("Xwing");
-		scriptXwingTrench mc = (scriptXwingTrench)Xwing.GetComponent (typeof(scriptXwingTrench));
-		// Reads the static flag; an object tagged Xwing must exist, or the component lookup above
-		// throws.
+	public virtual void Update () {
+		// Reads the static flag on scriptXwingTrench.
 		playerAlive = scriptXwingTrench.playerAlive;
 		if (playerAlive) {
 			// Moves 20 units per second toward local back, independent of frame rate.

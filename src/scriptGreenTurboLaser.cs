@@ -26,9 +26,6 @@ public class scriptGreenTurboLaser : MonoBehaviour
 	{
 		if(other.gameObject.tag == "Xwing")
 		{
-			GameObject xwingObject;
-			xwingObject = GameObject.FindWithTag("Xwing");
-			var xwingopen = (scriptXwingOpen)xwingObject.GetComponent(typeof(scriptXwingOpen));
 			playerAlive = scriptXwingOpen.playerAlive;
 			// When the static flag is false the bolt passes through the ship.
 			if(playerAlive) Destroy(transform.gameObject);

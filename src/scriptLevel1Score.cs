@@ -51,8 +51,7 @@ public class scriptLevel1Score : MonoBehaviour
 			GUI.Label(new Rect(112f, 10f, 500f, 50f), RuntimeServices.op_Addition("Total Score:", SceneManager.totalScore));
 			GUI.Label(new Rect(112f, 50f, 500f, 50f), RuntimeServices.op_Addition("Total Ties:", SceneManager.totalTies));
 			GUI.Label(new Rect(112f, 90f, 500f, 50f), RuntimeServices.op_Addition("Total Turrets:", SceneManager.totalTurrets));
-			int totalSeconds = default(int);
-			totalSeconds = SceneManager.totalTime;
+			int totalSeconds = SceneManager.totalTime;
 			// For example, 125 seconds shows as "02:05".
 			int minutes = totalSeconds / 60;
 			int seconds = totalSeconds % 60;

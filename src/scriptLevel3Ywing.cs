@@ -24,8 +24,6 @@ public class scriptLevel3Ywing : MonoBehaviour {
 	}
 
 	public void Start () {
-		Light engineGlow1 = GameObject.Find("EngineFlare1").light;
-		Light engineGlow2 = GameObject.Find("EngineFlare2").light;
 		// Includes child renderers so RendKiller can hide the whole model.
 		rendz = gameObject.GetComponentsInChildren(typeof(Renderer));
 	}

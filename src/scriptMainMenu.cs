@@ -25,11 +25,10 @@ public class scriptMainMenu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool mutedState = true;
 		GUI.skin.font = font;
 		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), RAMain);
 		GUI.DrawTexture(new Rect(Screen.width / 2 - 226, 15f, 453f, 139f), logo);
-		if (muted == mutedState)
+		if (muted)
 		{
 			SoundIcon = SoundIconOff;
 		}

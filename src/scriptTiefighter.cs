@@ -88,8 +88,6 @@ public class scriptTiefighter : MonoBehaviour
 					{
 						Instantiate(DamageFX, transform.position, transform.rotation);
 						AudioSource.PlayClipAtPoint(DamageFXAudio, transform.position);
-						var scriptManager =
-							(SceneManager) managerObject.GetComponent(typeof (SceneManager));
 						// The 50 points per hit are only given when DamageFX is assigned.
 						SceneManager.score += 50;
 					}

@@ -95,8 +95,6 @@ public class scriptTiefighterYwing : MonoBehaviour
 						if (ExplodedTieF)
 						{
 							Instantiate(ExplodedTieF, TTransform.position, TTransform.rotation);
-							var scriptManager =
-								(SceneManager) managerObject.GetComponent(typeof (SceneManager));
 							// The tie count and the 500 points are only given when ExplodedTieF is
 							// assigned.
 							SceneManager.ties += 1;

@@ -239,15 +239,12 @@ public class scriptXwingLevel2 : MonoBehaviour {
 			}
 	    }
 		if(other.gameObject.tag == "DStarSurface"){
-			SceneManager SC = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 				SceneManager.SubtractLife();
 		}
 		if(other.gameObject.tag == "DSTurboLaser"){
-			SceneManager SC = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 				SceneManager.SubtractLife();
 		}
 		if(other.gameObject.tag == "DeflectionTower"){
-			SceneManager SC = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 				SceneManager.SubtractLife();
 			}
 		}

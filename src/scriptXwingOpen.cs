@@ -71,11 +71,6 @@ public class scriptXwingOpen : MonoBehaviour {
 	
 	void Start () {
 		
-		Light rear1 = GameObject.Find ("EngineFlare1").light;
-		Light rear2 = GameObject.Find ("EngineFlare2").light;
-		Light rear3 = GameObject.Find ("EngineFlare3").light;
-		Light rear4 = GameObject.Find ("EngineFlare4").light;
-		
 		// Renderers on this object and its active children, captured once. Renderers added later
 		// are not hidden or shown on death.
 		rendz = gameObject.GetComponentsInChildren(typeof(Renderer));
@@ -285,7 +280,6 @@ public class scriptXwingOpen : MonoBehaviour {
 	void respawnCount() {
 		// How long from dying to respawn
 		if ((spawnTime-=1) == 0) {
-			SceneManager manager = managerObject.GetComponent(typeof(SceneManager)) as SceneManager;
 			// The lives count comes from the static SceneManager.lives, not from this component's
 			// own field.
 			Lives = SceneManager.lives;
