@@ -22,7 +22,7 @@ public class scriptCamMoveLevel1Intro1 : MonoBehaviour {
 	 public virtual void  Update () {
 		transform.Translate (0, -0.25f*Time.deltaTime, 0);
 		// Holds the camera at world y = -1.1 once the descent reaches it.
-		if ((!(transform.position.y > -1.1f))) {
+		if (!(transform.position.y > -1.1f)) {
 			Vector3 position = transform.position;
 			position.y = -1.1f;
 			transform.position = position;

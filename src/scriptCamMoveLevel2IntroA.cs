@@ -24,7 +24,7 @@ public class scriptCamMoveLevel2IntroA : MonoBehaviour {
 		transform.Translate (65.4f*Time.deltaTime, 0, 0);
 		transform.Rotate (2.25f*Time.deltaTime, 0, 0);
 		// Keeps world y from dropping below -1.1 while the move and pitch go on.
-		if ((!(transform.position.y > -1.1f))) {
+		if (!(transform.position.y > -1.1f)) {
 			Vector3 position = transform.position;
 			position.y = -1.1f;
 			transform.position = position;

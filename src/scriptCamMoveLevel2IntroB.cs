@@ -32,7 +32,7 @@ public class scriptCamMoveLevel2IntroB : MonoBehaviour {
 		transform.Translate (0, 0, -60.25f*Time.deltaTime);
 		transform.Rotate (0, 0, 2.25f*Time.deltaTime);
 		// Clamps world y at -1.1 while moving back along local z.
-		if ((!(transform.position.y > -1.1f))) {
+		if (!(transform.position.y > -1.1f)) {
 			Vector3 position = transform.position;
 			position.y = -1.1f;
 			transform.position = position;

@@ -24,7 +24,7 @@ public class scriptDSTurret : MonoBehaviour {
 		if (other.gameObject.tag == "Xwing") {
 			if (destroyedTurret) {
 				Instantiate (destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
-				SceneManager.turrets = (SceneManager.turrets+1);
+				SceneManager.turrets += 1;
 				Destroy (gameObject);
 			}
 		}
@@ -34,11 +34,11 @@ public class scriptDSTurret : MonoBehaviour {
 			if (damageFX) {
 				Instantiate (damageFX, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
 				AudioSource.PlayClipAtPoint(DamageAudio, transform.position);
-				Life = (Life-1);
+				Life -= 1;
 				if (Life <= 0) {
 					Instantiate (destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
-					SceneManager.score = (SceneManager.score+100);
-					SceneManager.turrets = (SceneManager.turrets+1);
+					SceneManager.score += 100;
+					SceneManager.turrets += 1;
 					Destroy (gameObject);
 				}
 			}

@@ -40,8 +40,7 @@ public class scriptDSTurretTrench : MonoBehaviour
 		if(UnityEngine.Random.Range(0,10.0f) <= reset)
 		{
 			Life = 2;
-			var tempPos = 96.0f;
-			transform.position = new Vector3(transform.position.x, transform.position.y, tempPos);
+			transform.position = new Vector3(transform.position.x, transform.position.y, 96.0f);
 		}
 	}
 
@@ -57,8 +56,7 @@ public class scriptDSTurretTrench : MonoBehaviour
 				SceneManager.turrets += 1;
 				SceneManager.score += 100;
 				// Parking at -36 hands the turret to the respawn roll in Update.
-				var tempPos = -36.0f;
-				transform.position  = new Vector3(transform.position.x, transform.position.y, tempPos);
+				transform.position  = new Vector3(transform.position.x, transform.position.y, -36.0f);
 			}
 		}
 		if(other.gameObject.tag == "RedLasers" && damageFX)
@@ -76,8 +74,7 @@ public class scriptDSTurretTrench : MonoBehaviour
 				// Points are awarded even when no destroyedTurret prefab is assigned.
 				SceneManager.score += 100;
 				SceneManager.turrets += 1;
-				var tempPos = -36.0f;
-				transform.position  = new Vector3(transform.position.x, transform.position.y, tempPos);
+				transform.position  = new Vector3(transform.position.x, transform.position.y, -36.0f);
 			}
 		}
 	}

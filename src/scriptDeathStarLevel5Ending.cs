@@ -14,7 +14,7 @@ public class scriptDeathStarLevel5Ending : MonoBehaviour
 	public virtual IEnumerator Start () 
 	{
 		yield return new WaitForSeconds(6.5F);
-		Instantiate(Explosion, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+		Instantiate(Explosion, transform.position, transform.rotation);
 		AudioSource.PlayClipAtPoint(ExplosionAudio, transform.position);
 		// Removing the object ends this coroutine too.
 		Destroy (transform.gameObject);

@@ -14,7 +14,7 @@ public class scriptDestroyedTurret : MonoBehaviour
 	public virtual IEnumerator Start () 
 	{
 		// The spawned explosion's lifetime is not managed here.
-		Instantiate(Explosion, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+		Instantiate(Explosion, transform.position, transform.rotation);
 		AudioSource.PlayClipAtPoint(ExplosionAudio, transform.position);
 			yield return new WaitForSeconds(5);
 		Destroy (transform.gameObject);

@@ -13,7 +13,7 @@ public class scriptEXPTie : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start () 
 	{
-		Instantiate(Explosion, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+		Instantiate(Explosion, transform.position, transform.rotation);
 		AudioSource.PlayClipAtPoint(ExplosionAudio, transform.position);
 			yield return new WaitForSeconds(5);
 		Destroy (transform.gameObject);

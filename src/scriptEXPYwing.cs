@@ -14,7 +14,7 @@ public class scriptEXPYwing : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start () 
 	{
-		Instantiate(Explosion, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+		Instantiate(Explosion, transform.position, transform.rotation);
 		AudioSource.PlayClipAtPoint(ExplosionAudio, transform.position);
 		yield return new WaitForSeconds(4);
 		Destroy (transform.gameObject);

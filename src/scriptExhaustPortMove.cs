@@ -23,10 +23,9 @@ public class scriptExhaustPortMove : MonoBehaviour {
 	/// Teleports to z 80 only when the roll is at most 0.02 out of 10 (about 0.2%); otherwise it
 	/// retries next frame.
 	/// </summary>
-	public virtual void ResetTrenchTurret () {if (!((Random.Range (0f, 10f) > 0.02f))) {
-			float newPos = 80;
+	public virtual void ResetTrenchTurret () {if (!(Random.Range (0f, 10f) > 0.02f)) {
 			Vector3 pos = transform.position;
-			pos.z = newPos;
+			pos.z = 80;
 			transform.position = pos;}
 	}
 	public virtual void Main () {

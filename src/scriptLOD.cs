@@ -16,7 +16,7 @@ public class scriptLOD : MonoBehaviour
 
 	public virtual void Start()
 	{
-		for (int i = 0; i < Mathf.Min(Models.Length, int.MaxValue); i++)
+		for (int i = 0; i < Models.Length; i++)
 		{
 			Models[i].SetActiveRecursively(false);
 		}
@@ -26,7 +26,7 @@ public class scriptLOD : MonoBehaviour
 	{
 		float distance = Vector3.Distance(Camera.main.transform.position, transform.position);
 		int stage = -1;
-		for (int i = 0; i < Mathf.Min(Distances.Length, int.MaxValue); i++)
+		for (int i = 0; i < Distances.Length; i++)
 		{
 			if (!(distance >= Distances[i]))
 			{

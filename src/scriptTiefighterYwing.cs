@@ -142,17 +142,14 @@ public class scriptTiefighterYwing : MonoBehaviour
 		var scriptManager =
 			(SceneManager) managerObject.GetComponent(typeof (SceneManager));
 		scriptManager.YwingTFKilled();
-		var dist = UnityEngine.Random.Range(-400f, -450f);
 		var pos = transform.position;
-		pos.z = dist;
+		pos.z = UnityEngine.Random.Range(-400f, -450f);
 		transform.position = pos;
-		var dist2 = UnityEngine.Random.Range(-100f, 100f);
 		var pos2 = transform.position;
-		pos2.x = dist2;
+		pos2.x = UnityEngine.Random.Range(-100f, 100f);
 		transform.position = pos2;
-		var dist3 = UnityEngine.Random.Range(10f, 70f);
 		var pos3 = transform.position;
-		pos3.y = dist3;
+		pos3.y = UnityEngine.Random.Range(10f, 70f);
 		transform.position = pos3;
 		exploding = false;
 		Life = 30;

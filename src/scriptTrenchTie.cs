@@ -39,9 +39,8 @@ public class scriptTrenchTie : MonoBehaviour
 		// Keeps the fighter from dropping below a height of -1.6.
 		if (TTransform.position.y <= -1.6f)
 		{
-			var dist3 = -1.6F;
 			var pos3 = TTransform.position;
-			pos3.y = dist3;
+			pos3.y = -1.6F;
 			TTransform.position = pos3;
 		}
 
@@ -108,17 +107,14 @@ public class scriptTrenchTie : MonoBehaviour
 	/// </summary>
 	public virtual void ResetEnemy()
 	{
-		var dist = UnityEngine.Random.Range(-180f, -200f);
 		var pos = TTransform.position;
-		pos.z = dist;
+		pos.z = UnityEngine.Random.Range(-180f, -200f);
 		TTransform.position = pos;
-		var dist2 = UnityEngine.Random.Range(-3f, 3f);
 		var pos2 = TTransform.position;
-		pos2.x = dist2;
+		pos2.x = UnityEngine.Random.Range(-3f, 3f);
 		TTransform.position = pos2;
-		var dist3 = UnityEngine.Random.Range(-1f, 4f);
 		var pos3 = TTransform.position;
-		pos3.y = dist3;
+		pos3.y = UnityEngine.Random.Range(-1f, 4f);
 		TTransform.position = pos3;
 	}
 
