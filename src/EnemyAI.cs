@@ -19,9 +19,9 @@ public class EnemyAI : MonoBehaviour
 		// With no ship tagged Player left, there is nothing to chase.
 		if (players.Length == 0) { isChasing = false; return; }
 		
-		GameObject playerPLY = players[0];
+		GameObject player = players[0];
 		
-		float distance = Vector3.Distance(playerPLY.transform.position, transform.position);
+		float distance = Vector3.Distance(player.transform.position, transform.position);
 		// Strict less-than: at exactly seeDistance (default 50) isChasing becomes false.
 		if (distance < seeDistance)
 		{

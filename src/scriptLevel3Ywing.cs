@@ -85,10 +85,10 @@ public class scriptLevel3Ywing : MonoBehaviour {
 		rendOnOff = true;
 		RendKiller();
 		YwingAlive = false;
-		scriptTiefighterYwing scrpt;
+		scriptTiefighterYwing tieFighter;
 		if (TFighterObject) {
-			scrpt = (scriptTiefighterYwing) TFighterObject.GetComponent(typeof(scriptTiefighterYwing));
-			scrpt.YwingAlive = false;
+			tieFighter = (scriptTiefighterYwing) TFighterObject.GetComponent(typeof(scriptTiefighterYwing));
+			tieFighter.YwingAlive = false;
 		}
 
 		gameObject.tag = "DeadYwing";

@@ -42,8 +42,7 @@ public class scriptXwing : MonoBehaviour {
 
 	public void Start ()
 	{
-		Transform clone = xwingEngines; //for mobile
-		clone.transform.parent = this.gameObject.transform; //for mobile
+		xwingEngines.parent = this.gameObject.transform; //for mobile
 	}
 
 	public void Update ()

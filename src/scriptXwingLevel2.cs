@@ -113,46 +113,46 @@ public class scriptXwingLevel2 : MonoBehaviour {
 		}
 	// code to torture player trying to keep them inside arena...	
 		if (transform.position.x > 215) {
-			float camY = transform.eulerAngles.y;
-			float camX = transform.eulerAngles.x;
-			float camZ = transform.eulerAngles.z;
+			float CurrentYRot = transform.eulerAngles.y;
+			float CurrentXRot = transform.eulerAngles.x;
+			float CurrentZRot = transform.eulerAngles.z;
 			
-			Quaternion camRotAngle = Quaternion.Euler (-camX, -camY, -camZ);
-			transform.rotation = Quaternion.Slerp (transform.rotation, camRotAngle, Time.deltaTime * 5000);
+			Quaternion TargetXYZRot = Quaternion.Euler (-CurrentXRot, -CurrentYRot, -CurrentZRot);
+			transform.rotation = Quaternion.Slerp (transform.rotation, TargetXYZRot, Time.deltaTime * 5000);
 		}
 		if (transform.position.x < -215) {
-			float camY = transform.eulerAngles.y;
-			float camX = transform.eulerAngles.x;
-			float camZ = transform.eulerAngles.z;
+			float CurrentYRot = transform.eulerAngles.y;
+			float CurrentXRot = transform.eulerAngles.x;
+			float CurrentZRot = transform.eulerAngles.z;
 			
-			Quaternion camRotAngle = Quaternion.Euler (-camX, -camY, -camZ);
-			transform.rotation = Quaternion.Slerp (transform.rotation, camRotAngle, Time.deltaTime * 5000);
+			Quaternion TargetXYZRot = Quaternion.Euler (-CurrentXRot, -CurrentYRot, -CurrentZRot);
+			transform.rotation = Quaternion.Slerp (transform.rotation, TargetXYZRot, Time.deltaTime * 5000);
 		}
 		if (transform.position.z > 215) {
-			float camY = transform.eulerAngles.y;
-			float camX = transform.eulerAngles.x;
-			float camZ = transform.eulerAngles.z;
+			float CurrentYRot = transform.eulerAngles.y;
+			float CurrentXRot = transform.eulerAngles.x;
+			float CurrentZRot = transform.eulerAngles.z;
 			
 			// Subtracting 180 reverses the heading: yaw 0 (flying +z) becomes -180 (flying -z).
-			Quaternion camRotAngle = Quaternion.Euler (-camX, camY - 180, -camZ);
-			transform.rotation = Quaternion.Slerp (transform.rotation, camRotAngle, Time.deltaTime * 5000);
+			Quaternion TargetXYZRot = Quaternion.Euler (-CurrentXRot, CurrentYRot - 180, -CurrentZRot);
+			transform.rotation = Quaternion.Slerp (transform.rotation, TargetXYZRot, Time.deltaTime * 5000);
 		}
 		if (transform.position.z < -215) {
-			float camY = transform.eulerAngles.y;
-			float camX = transform.eulerAngles.x;
-			float camZ = transform.eulerAngles.z;
+			float CurrentYRot = transform.eulerAngles.y;
+			float CurrentXRot = transform.eulerAngles.x;
+			float CurrentZRot = transform.eulerAngles.z;
 			
-			Quaternion camRotAngle = Quaternion.Euler (camX, camY - 180, camZ);
-			transform.rotation = Quaternion.Slerp (transform.rotation, camRotAngle, Time.deltaTime * 5000);
+			Quaternion TargetXYZRot = Quaternion.Euler (CurrentXRot, CurrentYRot - 180, CurrentZRot);
+			transform.rotation = Quaternion.Slerp (transform.rotation, TargetXYZRot, Time.deltaTime * 5000);
 		}
 		if (transform.position.y > 70) {
-			float camY = transform.eulerAngles.y;
-			float camX = transform.eulerAngles.x;
-			float camZ = transform.eulerAngles.z;
+			float CurrentYRot = transform.eulerAngles.y;
+			float CurrentXRot = transform.eulerAngles.x;
+			float CurrentZRot = transform.eulerAngles.z;
 			
 			// Negating the pitch turns a climb into a dive.
-			Quaternion camRotAngle = Quaternion.Euler (-camX, -camY, -camZ);
-			transform.rotation = Quaternion.Slerp (transform.rotation, camRotAngle, Time.deltaTime * 5000);
+			Quaternion TargetXYZRot = Quaternion.Euler (-CurrentXRot, -CurrentYRot, -CurrentZRot);
+			transform.rotation = Quaternion.Slerp (transform.rotation, TargetXYZRot, Time.deltaTime * 5000);
 		}
 		
 //shield start		
