@@ -12,10 +12,8 @@ public class EnemyAI : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		GameObject[] players = null;
-		
 		// Searched every frame, so newly tagged players are picked up.
-		players = GameObject.FindGameObjectsWithTag("Player");
+		GameObject[] players = GameObject.FindGameObjectsWithTag("Player");
 		// With no ship tagged Player left, there is nothing to chase.
 		if (players.Length == 0) { isChasing = false; return; }
 		
