@@ -20,7 +20,7 @@ public UnityEngine.GameObject TrenchObject5;
 /// </summary>
 public virtual void StopTurrets()
 {
-scriptDSTurretTrench turret = ((scriptDSTurretTrench)TurretObject.GetComponent(typeof(scriptDSTurretTrench)));
+scriptDSTurretTrench turret = (scriptDSTurretTrench)TurretObject.GetComponent(typeof(scriptDSTurretTrench));
 turret.reset = 0;
 }
 /// <summary>
@@ -29,15 +29,15 @@ turret.reset = 0;
 /// </summary>
 public virtual void StopTrenchBars()
 {
-scriptTrenchBarForward bar1 = ((scriptTrenchBarForward)TrenchObject1.GetComponent(typeof(scriptTrenchBarForward)));
+scriptTrenchBarForward bar1 = (scriptTrenchBarForward)TrenchObject1.GetComponent(typeof(scriptTrenchBarForward));
 bar1.reset = 0;
-scriptTrenchBarForward bar2 = ((scriptTrenchBarForward)TrenchObject2.GetComponent(typeof(scriptTrenchBarForward)));
+scriptTrenchBarForward bar2 = (scriptTrenchBarForward)TrenchObject2.GetComponent(typeof(scriptTrenchBarForward));
 bar2.reset = 0;
-scriptTrenchBarBack bar3 = ((scriptTrenchBarBack)TrenchObject3.GetComponent(typeof(scriptTrenchBarBack)));
+scriptTrenchBarBack bar3 = (scriptTrenchBarBack)TrenchObject3.GetComponent(typeof(scriptTrenchBarBack));
 bar3.reset = 0;
-scriptTrenchBarBack bar4 = ((scriptTrenchBarBack)TrenchObject4.GetComponent(typeof(scriptTrenchBarBack)));
+scriptTrenchBarBack bar4 = (scriptTrenchBarBack)TrenchObject4.GetComponent(typeof(scriptTrenchBarBack));
 bar4.reset = 0;
-scriptTrenchBarForward bar5 = ((scriptTrenchBarForward)TrenchObject5.GetComponent(typeof(scriptTrenchBarForward)));
+scriptTrenchBarForward bar5 = (scriptTrenchBarForward)TrenchObject5.GetComponent(typeof(scriptTrenchBarForward));
 bar5.reset = 0;
 }
 /// <summary>
@@ -46,15 +46,15 @@ bar5.reset = 0;
 /// </summary>
 public virtual void StartTrenchBars()
 {
-scriptTrenchBarForward bar1 = ((scriptTrenchBarForward)TrenchObject1.GetComponent(typeof(scriptTrenchBarForward)));
+scriptTrenchBarForward bar1 = (scriptTrenchBarForward)TrenchObject1.GetComponent(typeof(scriptTrenchBarForward));
 bar1.reset = 0.05f;
-scriptTrenchBarForward bar2 = ((scriptTrenchBarForward)TrenchObject2.GetComponent(typeof(scriptTrenchBarForward)));
+scriptTrenchBarForward bar2 = (scriptTrenchBarForward)TrenchObject2.GetComponent(typeof(scriptTrenchBarForward));
 bar2.reset = 0.05f;
-scriptTrenchBarBack bar3 = ((scriptTrenchBarBack)TrenchObject3.GetComponent(typeof(scriptTrenchBarBack)));
+scriptTrenchBarBack bar3 = (scriptTrenchBarBack)TrenchObject3.GetComponent(typeof(scriptTrenchBarBack));
 bar3.reset = 0.05f;
-scriptTrenchBarBack bar4 = ((scriptTrenchBarBack)TrenchObject4.GetComponent(typeof(scriptTrenchBarBack)));
+scriptTrenchBarBack bar4 = (scriptTrenchBarBack)TrenchObject4.GetComponent(typeof(scriptTrenchBarBack));
 bar4.reset = 0.05f;
-scriptTrenchBarForward bar5 = ((scriptTrenchBarForward)TrenchObject5.GetComponent(typeof(scriptTrenchBarForward)));
+scriptTrenchBarForward bar5 = (scriptTrenchBarForward)TrenchObject5.GetComponent(typeof(scriptTrenchBarForward));
 bar5.reset = 0.05f;
 }
 public virtual void Main(){}
