@@ -79,9 +79,7 @@ public class scriptDSTurretTrench : MonoBehaviour
 		}
 	}
 	
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }

@@ -34,9 +34,7 @@ public class scriptDeflectionTower : MonoBehaviour
 		}
 	}
 	
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }

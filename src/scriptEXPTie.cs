@@ -19,9 +19,7 @@ public class scriptEXPTie : MonoBehaviour
 		Destroy (transform.gameObject);
 	}
 	
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }

@@ -14,9 +14,7 @@ public class scriptEXPXwing : MonoBehaviour
 		Destroy (transform.gameObject);
 	}
 	
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }

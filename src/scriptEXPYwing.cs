@@ -20,9 +20,7 @@ public class scriptEXPYwing : MonoBehaviour
 		Destroy (transform.gameObject);
 	}
 	
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }

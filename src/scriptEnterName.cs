@@ -14,9 +14,7 @@ public class scriptEnterName : MonoBehaviour
 		PlayerPrefs.SetString("NAME", entName);
 	}
 	
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }

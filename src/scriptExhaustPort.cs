@@ -41,9 +41,7 @@ public class scriptExhaustPort : MonoBehaviour
 		Instantiate(ObiWanMusic, transform.position, transform.rotation);		
 	}
 	
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }

@@ -34,9 +34,7 @@ public class scriptGameOver2 : MonoBehaviour
 
 		GUI.EndGroup();
 	}
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }

@@ -40,9 +40,7 @@ public class scriptGreenTurboLaser : MonoBehaviour
 		}
 	}
 	
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }

@@ -114,9 +114,7 @@ public class scriptHighScores : MonoBehaviour
 		GUI.EndGroup();			
 	}
 	
-	#pragma warning disable 162
 	public virtual void Main()
 	{
 	}
-	#pragma warning restore 162
 }
