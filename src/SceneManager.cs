@@ -82,6 +82,15 @@ void Start ()
 	startTotalTies = totalTies; startTotalTurrets = totalTurrets; startTotalTime = totalTime; startTotalScore = totalScore;
 }
 
+// Sets the totals to those at the level's start plus this level's counts.
+static void FoldTotals ()
+{
+	totalTies = startTotalTies + ties;
+	totalTurrets = startTotalTurrets + turrets;
+	totalTime = startTotalTime + elapsedTime;
+	totalScore = startTotalScore + score;
+}
+
 public void LateUpdate ()
 {
     // Calculate how long the player has been playing
@@ -106,10 +115,7 @@ public void L3SubtractLife()
       	lives--;
 	if(lives <= 0)
 		{
-            totalTies = startTotalTies+ties;
-            totalTurrets = startTotalTurrets+turrets;
-    		totalTime = startTotalTime + elapsedTime;
-    		totalScore = startTotalScore + score;
+            FoldTotals();
 		    gameOver = true;
 			PlayerPrefs.SetFloat ("HIGHSCORE", totalScore);
 			}
@@ -133,10 +139,7 @@ public void L5SubtractLife()
       	lives--;
 	if(lives <= 0)
 		{
-            totalTies = startTotalTies+ties;
-            totalTurrets = startTotalTurrets+turrets;
-			totalTime = startTotalTime + elapsedTime;
-			totalScore = startTotalScore + score;			
+            FoldTotals();
 		    gameOver = true;
 			PlayerPrefs.SetFloat ("HIGHSCORE", totalScore);
 			}
@@ -160,10 +163,7 @@ public static void SubtractLife()
 	lives--;
 	if(lives <= 0)	
 		{
-            totalTies = startTotalTies+ties;
-            totalTurrets = startTotalTurrets+turrets;
-    		totalTime = startTotalTime + elapsedTime;
-    		totalScore = startTotalScore + score;
+            FoldTotals();
 		    gameOver = true;
 			PlayerPrefs.SetFloat ("HIGHSCORE", totalScore);
 			}
@@ -329,11 +329,7 @@ public void YwingTFKilled()
 			{
 	// spawn a Ywings saved msg
 	Instantiate(YwingsSavedMsg,transform.position,transform.rotation);
-            // Each milestone sets the totals to those at the level's start plus this level's counts.
-            totalTies = startTotalTies+ties;
-            totalTurrets = startTotalTurrets+ turrets;
-   			totalTime = startTotalTime + elapsedTime;
-			totalScore = startTotalScore + score;	
+            FoldTotals();
 		    // reset the TFSquadron counter
 			YwingTFS = 6;						
 			}
@@ -349,10 +345,7 @@ public void TFKilled()
 			{
 	// spawn a squadron defeated msg
 	Instantiate(SquadronDefeatedMsg,transform.position,transform.rotation);
-            totalTies = startTotalTies+ties;
-            totalTurrets = startTotalTurrets+ turrets;
-   			totalTime = startTotalTime + elapsedTime;
-			totalScore = startTotalScore + score;	
+            FoldTotals();
 		    // reset the TF counter
 			TieSquadronRemaining = 16;						
 			}
@@ -369,10 +362,7 @@ public void DTowerKilled()
 
 			{
 	Instantiate(TowersDestroyedMsg,transform.position,transform.rotation);
-            totalTies = startTotalTies+ties;
-            totalTurrets = startTotalTurrets+turrets;
-   			totalTime = startTotalTime + elapsedTime;
-			totalScore = startTotalScore + score;	
+            FoldTotals();
 		    // reset the DT counter
 			DTowers = 8;						
 			}
@@ -381,10 +371,7 @@ public void DTowerKilled()
 
 public void Win ()
 {
-    totalTies = startTotalTies + ties;
-    totalTurrets = startTotalTurrets + turrets;
-    totalTime = startTotalTime + elapsedTime;
-    totalScore = startTotalScore + score;
+    FoldTotals();
     // The rest of this method still runs after LoadLevel returns, so the high score is still
     // written.
     Application.LoadLevel("Level5Ending");
